@@ -1,0 +1,9 @@
+/// <summary>
+/// How the dialog skip button shows: normal, enlarged or hidden.
+/// </summary>
+public enum DialogSkipButtonState
+{
+    Visible,
+    Large,
+    Hidden
+}

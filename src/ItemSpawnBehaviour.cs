@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Spawn cycle and the items it may give.
+/// </summary>
+[Serializable]
+public class ItemSpawnBehaviour
+{
+  public ISpawnCycle spawnCycle;
+  public ByProduct[] byProducts;
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Characters;
+using Highlighting;
+using UnityEngine;
+
+/// <summary>
+/// A hotspot goal; items in mergeGoalItems must all be collected.
+/// </summary>
+public class MergeGoal : MonoBehaviour
+{
+  public HotspotId id;
+  public HotspotMarker hotspotMarker;
+  public DebrisDefinition debrisDefinition;
+
+  [Header("PreRequirement Goals")]
+  public List<MergeGoal> preRequirementMergeGoals;
+
+  // You must collect every item in this list to satisfy this MergeGoal.
+  [Header("Items Needed To Complete")]
+  public MergeGoalRequirementItem[] mergeGoalItems;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Starting balances for a new game.
+/// </summary>
+public static class StartupValues
+{
+  public static readonly long coinsAtStart = (long)100;
+  public static readonly long diamondsAtStart = (long)20;
+}
