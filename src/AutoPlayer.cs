@@ -6,7 +6,6 @@ using UnityEngine;
 
 using Random = UnityEngine.Random;
 using System.Linq;
-using SaveLoadSystem;
 
 /// <summary>
 /// Developer tool that auto-plays the current merge board one action per Tick, optionally instantly

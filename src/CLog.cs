@@ -11,7 +11,7 @@ public static class CLog
 
     public static void Error(object errorText)
     {
-        if (logLevel < CLogLevel.Error)
+        if (logLevel < CLogLevel.OnlyErrors)
             return;
         
         Debug.LogError(errorText);
@@ -19,7 +19,7 @@ public static class CLog
     
     public static void Warning(object warningText)
     {
-        if (logLevel < CLogLevel.Warning)
+        if (logLevel < CLogLevel.ErrorsAndWarnings)
             return;
         
         Debug.LogWarning(warningText);
@@ -27,7 +27,7 @@ public static class CLog
     public static void Log(object messageText)
     {
         
-        if (logLevel < CLogLevel.Message)
+        if (logLevel < CLogLevel.All)
             return;
         
         Debug.Log(messageText);

@@ -13,6 +13,7 @@ public class DirectorEvent
     public readonly float delayBeforeEventEnds;
     public readonly bool requiresConstantEndChecks;
     public readonly bool completionEndsWholeGroup;
+    public readonly bool repeatable;
     /// <summary>
     /// Set by Director only; starts as NotRunning, the enum default.
     /// </summary>
@@ -23,7 +24,7 @@ public class DirectorEvent
     /// <param name="constantEndChecks">whether to check every update cycle if end check is met</param>
     /// <param name="endsGroup">Will single event end the current group</param>
     public DirectorEvent(bool endsGroup, Func<MergeBoard, bool> startCheck, Func<MergeBoard, bool> endCheck, Action<MergeBoard> startAction, Action endAction,
-        float eventStartDelay = 0f, float eventEndDelay = 0f, bool constantEndChecks = false)
+        float eventStartDelay = 0f, float eventEndDelay = 0f, bool constantEndChecks = false, bool repeatable = false)
     {
         completionEndsWholeGroup = endsGroup;
         shouldEventStartCheck = startCheck;
@@ -33,5 +34,6 @@ public class DirectorEvent
         delayBeforeEventStarts = eventStartDelay;
         delayBeforeEventEnds = eventEndDelay;
         requiresConstantEndChecks = constantEndChecks;
+        this.repeatable = repeatable;
     }
 }

@@ -24,8 +24,8 @@ public class DirectorEventGroup
 
     //Overload for group that are not removed
     public DirectorEventGroup(Func<MergeBoard, bool> startCheck, Func<MergeBoard, bool> endCheck,
-        float groupStartDelay, float groupEndDelay, params DirectorEvent[] directorEvents) : this
-        (startCheck, endCheck, null, groupStartDelay, groupEndDelay, false, directorEvents)
+        float groupStartDelay = 0f, float groupEndDelay = 0f, params DirectorEvent[] events) : this
+        (startCheck, endCheck, null, groupStartDelay, groupEndDelay, false, events)
     {}
 
     /// <param name="constantEndChecks">whether to check every update cycle if end check is met</param>

@@ -3,7 +3,7 @@
 /// </summary>
 public enum DirectorEventState
 {
-    NotStarted,
+    NotRunning,
     WaitingForStart,
     Running,
     WaitingForEnd,

@@ -4,7 +4,7 @@
 /// </summary>
 public enum DirectorGroupState
 {
-    NotStarted,
+    NotRunning,
     WaitingForStart,
     Running,
     WaitingForEnd,

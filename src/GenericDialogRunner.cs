@@ -15,17 +15,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Event = Spine.Event;
 
-/// <summary>
-/// None marks an empty side and is never a key in the character lookup.
-/// </summary>
-public enum DialogCharacterType
-{
-	None,
-	Maddie,
-	Grandma,
-	Roddy,
-};
-
 public class GenericDialogRunner : MonoBehaviour, IDialogueRunner
 {
 	private static readonly string transitionInEvent = "TransitionIn";

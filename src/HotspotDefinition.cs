@@ -38,7 +38,7 @@ public class HotspotDefinition
         playerLevelRequirement = -1;
     }
 
-    public HotspotDefinition(string titleId, HotspotMergeGoalNeededItems items, OpenHotspotsAfterCompletion afterCompletionHotspots)
+    public HotspotDefinition(string titleId, HotspotMergeGoalNeededItems items, OpenHotspotsAfterCompletion afterCompletionHotspots = null)
     {
         hotspotType = HotspotType.MergeGoal;
         this.titleId = titleId;

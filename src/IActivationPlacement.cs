@@ -7,5 +7,5 @@ using System.Collections.Generic;
 /// </summary>
 public interface IActivationPlacement
 {
-    List<Coordinate> GetActivationPlacementPositionsInPriorityOrder(Coordinate itemCoordinate, Func<int, int, bool> boardEmptynessChecker, Func<(int, int)> boardSizeGetter);
+    List<Coordinate> GetActivationPlacementPositionsInPriorityOrder(Coordinate itemCoordinate, Func<int, int, bool> boardEmptynessChecker, Func<(int width, int height)> boardSizeGetter);
 }

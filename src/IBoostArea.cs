@@ -6,5 +6,5 @@ using System.Collections.Generic;
 /// </summary>
 public interface IBoostArea
 {
-    List<Coordinate> GetAllBoostedCoordinates(Coordinate boosterCoordinate, Func<Coordinate, bool> validBoostTargetChecker, Func<(int, int)> boardSizeGetter);
+    List<Coordinate> GetAllBoostedCoordinates(Coordinate boosterCoordinate, Func<Coordinate, bool> validBoostTargetChecker, Func<(int w, int h)> boardSizeGetter);
 }

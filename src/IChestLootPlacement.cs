@@ -6,5 +6,5 @@ using System.Collections.Generic;
 /// </summary>
 public interface IChestLootPlacement
 {
-    List<Coordinate> GetChestLootPlacementPositionsInPriorityOrder(Coordinate itemCoordinate, Func<int, int, bool> boardEmptynessChecker, Func<(int, int)> boardSizeGetter);
+    List<Coordinate> GetChestLootPlacementPositionsInPriorityOrder(Coordinate itemCoordinate, Func<int, int, bool> boardEmptynessChecker, Func<(int w, int h)> boardSizeGetter);
 }

@@ -123,7 +123,7 @@ public class ActivationFeatures
     /// </summary>
     public ActivationFeatures(
         ItemType activationResult, ActivationPlacementStyle placementStyle,
-        IActivationCycle cycle, int howManyCanStore, bool decayWhenDone,
+        IActivationCycle cycle, int howManyCanStore, bool decayWhenDone = false,
         ItemType decayAfterLastCycleResult = ItemType.None)
     {
         activable = true;
@@ -137,7 +137,7 @@ public class ActivationFeatures
 
     public ActivationFeatures(
         IActivationSpawn spawn, ActivationPlacementStyle placementStyle,
-        IActivationCycle cycle, int howManyCanStore, bool decayWhenDone,
+        IActivationCycle cycle, int howManyCanStore, bool decayWhenDone = false,
         ItemType decayAfterLastCycleResult = ItemType.None)
     {
         activable = true;

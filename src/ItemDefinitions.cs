@@ -125,7 +125,7 @@ public static class ItemDefinitions
             },
             // Chest
             {
-                ItemType.Chest_01,
+                ItemType.ChestBasic_01,
                 new ItemDefinition(ItemTags.chestBasic, 1, true, new ChestFeatures(true,
                         ((long) TimeSpan.FromMinutes(10).TotalMilliseconds),
                         (Currencies.Diamonds, 10),

@@ -714,7 +714,7 @@ public static class LocMan
         {
             case DialogCharacterType.Maddie:
                 return "Maddie";
-            case DialogCharacterType.Ursula:
+            case DialogCharacterType.Grandma:
                 return "Ursula";
             case DialogCharacterType.Roddy:
                 return "Roddy";

@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Spine.Unity;
 using Object = System.Object;
 
 public class MansionMansionSlotsAndBones : MonoBehaviour

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProgressGraph.ProgressStateMachine;
 
 /// <summary>
 /// Walks an ordered list of goals for one hotspot.

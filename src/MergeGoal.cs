@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Characters;
-using Highlighting;
 using UnityEngine;
 
 /// <summary>

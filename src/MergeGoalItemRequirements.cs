@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Characters;
-using Highlighting;
 
 /// <summary>
 /// Wraps the list passed in; the list itself is stored.

@@ -1,4 +1,3 @@
-using ScriptableObjects.PlayerData;
 using TMPro;
 using UnityEngine;
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// Outcome of one board step recorded in a MergeBoardAct.
+/// </summary>
+public enum BoardStepResult
+{
+    Nothing
+}

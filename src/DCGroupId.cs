@@ -1,0 +1,47 @@
+/// <summary>
+/// Identifies each Director event group. ProgressState saves completed groups by number, so members
+/// keep their place: new ones go at the end.
+/// </summary>
+public enum DCGroupId
+{
+    GrannysHouse,
+    GateOpen,
+    MansionShowAndMoveToGarage,
+    GarageTutorialStep01,
+    GarageTutorialStep02,
+    GarageTutorialStep03,
+    GarageTutorialStep04,
+    GarageTutorialStep05,
+    GarageTutorialStep06,
+    GarageTutorialStep07,
+    GarageTutorialStep08,
+    FirstMergeGoalVisibleInMap,
+    FirstMergeGoalMenuOpen,
+    GetSaw_01,
+    GetSaw_02,
+    GetSaw_03,
+    GetSaw_05,
+    GetRidOfTheLog,
+    AnotherPairOfGlovesNeeded_01,
+    AnotherPairOfGlovesNeeded_02,
+    AnotherPairOfGlovesNeeded_03,
+    AnotherPairOfGlovesNeeded_04,
+    AnotherPairOfGlovesFound,
+    RoddyAppearsFirstTime,
+    MansionDoorHotspotOpened,
+    DrivewayGateRemoveLongGrass,
+    DrivewayGateRemoveFallenTree,
+    DrivewayGateRemoveGroundDirt,
+    DrivewayGateClearMansionSign,
+    DrivewayGateClearedMansionSign,
+    DrivewayRemoveGrass,
+    DrivewayRemoveLeaves2,
+    DrivewayStatueHotspotOpened,
+    DrivewayStatueRemoveWoodClutter,
+    DrivewayStatueRemoveBranches,
+    DrivewayStatueRemoveTarpaulin,
+    DrivewayPrepareFlowerbed1,
+    DrivewayPlantFlower1,
+    CanSellItems,
+    GardenRightFountainRemoveOvergrownBushes
+}

@@ -1,0 +1,101 @@
+// Stand-in for Unity's UnityEngine.EventSystems: pointer events that the host sends to the object
+// it taps or drags, handled by the first object up the hierarchy that takes them.
+using System;
+using UnityEngine;
+
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler
+    {
+    }
+
+    public interface IPointerClickHandler : IEventSystemHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+
+    public interface IPointerDownHandler : IEventSystemHandler
+    {
+        void OnPointerDown(PointerEventData eventData);
+    }
+
+    public interface IPointerUpHandler : IEventSystemHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+
+    public interface IBeginDragHandler : IEventSystemHandler
+    {
+        void OnBeginDrag(PointerEventData eventData);
+    }
+
+    public interface IDragHandler : IEventSystemHandler
+    {
+        void OnDrag(PointerEventData eventData);
+    }
+
+    public interface IEndDragHandler : IEventSystemHandler
+    {
+        void OnEndDrag(PointerEventData eventData);
+    }
+
+    public struct RaycastResult
+    {
+        public GameObject gameObject { get; set; }
+    }
+
+    public class BaseEventData
+    {
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public Vector2 position { get; set; }
+        public Vector2 pressPosition { get; set; }
+        public Vector2 delta { get; set; }
+        public int pointerId { get; set; } = -1;
+        public bool dragging { get; set; }
+        public RaycastResult pointerCurrentRaycast { get; set; }
+        public GameObject pointerDrag { get; set; }
+    }
+
+    public class UIBehaviour : MonoBehaviour
+    {
+    }
+
+    public static class ExecuteEvents
+    {
+        /// <summary>
+        /// The first object from target up through its parents with an enabled handler of type T
+        /// gets the event; returns that object, or null.
+        /// </summary>
+        public static GameObject ExecuteHierarchy<T>(GameObject target, Action<T> functor) where T : IEventSystemHandler
+        {
+            for (var t = target != null ? target.transform : null; t != null; t = t.parent)
+            {
+                bool handled = false;
+                foreach (var handler in t.gameObject.GetComponents<T>())
+                {
+                    if (handler is Behaviour b && !b.isActiveAndEnabled)
+                    {
+                        continue;
+                    }
+                    handled = true;
+                    try
+                    {
+                        functor(handler);
+                    }
+                    catch (Exception ex)
+                    {
+                        Debug.LogException(ex);
+                    }
+                }
+                if (handled)
+                {
+                    return t.gameObject;
+                }
+            }
+            return null;
+        }
+    }
+}
