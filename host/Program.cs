@@ -1,11 +1,80 @@
-// The start: what the Unity player does for this game (create the scene's objects and run frames).
+// The start: it does what the Unity player does for this game. It registers the scenes, loads the
+// first one and runs frames, 30 a second in real time, and turns the typed commands into taps,
+// drags and other input.
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Program
 {
+    public const float FrameTime = 1f / 30f;
+
     public static int Main(string[] args)
     {
-        Console.WriteLine("The game's scenes are not built yet.");
-        return 0;
+        Scenes.RegisterAll();
+        string firstScene = args.Length > 0 ? args[0] : "Loading";
+        if (!SceneManager.HasScene(firstScene))
+        {
+            Console.WriteLine($"Unknown scene: {firstScene}. Scenes: {string.Join(", ", Scenes.Names)}");
+            return 1;
+        }
+
+        SceneManager.LoadScene(firstScene);
+        var lines = new BlockingCollection<string>();
+        var reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                lines.Add(line);
+            }
+            lines.CompleteAdding();
+        }) { IsBackground = true };
+        reader.Start();
+
+        var clock = Stopwatch.StartNew();
+        var commands = new Commands(RunFramesRealTime(clock));
+        commands.RunFrame();
+        while (true)
+        {
+            if (lines.TryTake(out string line))
+            {
+                if (!commands.Execute(line))
+                {
+                    return 0;
+                }
+                continue;
+            }
+            if (lines.IsCompleted)
+            {
+                return 0;
+            }
+            commands.RunFrame();
+        }
+    }
+
+    /// <summary>
+    /// One frame, then sleep until its 1/30 s is over, so the game clock and Time agree.
+    /// </summary>
+    private static Action RunFramesRealTime(Stopwatch clock)
+    {
+        double next = 0;
+        return () =>
+        {
+            Engine.RunFrame(FrameTime);
+            next += FrameTime;
+            double wait = next - clock.Elapsed.TotalSeconds;
+            if (wait > 0)
+            {
+                Thread.Sleep(TimeSpan.FromSeconds(wait));
+            }
+            else
+            {
+                next = clock.Elapsed.TotalSeconds;
+            }
+        };
     }
 }
