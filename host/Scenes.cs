@@ -1,5 +1,6 @@
 // The scenes the start knows, each built in code with what Unity would load from its scene file.
 using System.Collections.Generic;
+using Spine.Unity;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -44,5 +45,51 @@ public static class Scenes
         var go = Object(name, parent, all.ToArray());
         go.transform.position = new Vector3(x, y, 0);
         return go;
+    }
+
+    private static readonly Dictionary<string, SkeletonDataAsset> skeletons = new Dictionary<string, SkeletonDataAsset>();
+
+    /// <summary>
+    /// The placeholder skeleton data asset of Resources/Skeletons/&lt;kind&gt;, shared like an asset.
+    /// </summary>
+    public static SkeletonDataAsset Skeleton(string kind)
+    {
+        if (!skeletons.TryGetValue(kind, out var asset))
+        {
+            asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            asset.name = kind;
+            asset.skeletonJSON = Resources.Load<TextAsset>("Skeletons/" + kind) ?? throw new System.ArgumentException("No skeleton " + kind);
+            skeletons[kind] = asset;
+        }
+        return asset;
+    }
+
+    /// <summary>
+    /// Makes the object a Spine object of that kind (a SkeletonGraphic in the UI, a
+    /// SkeletonAnimation in the world) with a SpineHandler, and an AnimationRunner on
+    /// Resources/Animations/&lt;kind&gt; when there is one.
+    /// </summary>
+    public static AnimationRunner Animate(GameObject go, string kind, bool ui = true, string skeletonKind = null)
+    {
+        if (ui)
+        {
+            go.AddComponent<SkeletonGraphic>().skeletonDataAsset = Skeleton(skeletonKind ?? kind);
+        }
+        else
+        {
+            go.AddComponent<MeshRenderer>();
+            go.AddComponent<SkeletonAnimation>().skeletonDataAsset = Skeleton(skeletonKind ?? kind);
+        }
+        go.AddComponent<SpineHandler>();
+
+        var states = Resources.Load<TextAsset>("Animations/" + kind);
+        if (states == null)
+        {
+            return null;
+        }
+        var runner = go.AddComponent<AnimationRunner>();
+        runner.statesFile = states;
+        runner.playbackDefaultAtStart = true;
+        return runner;
     }
 }
