@@ -1,7 +1,8 @@
 /*
  * The game's wrapper around Spine. It plays, seeks and clears animations, changes skins and turns
  * drawing on and off, on whichever Spine component its object has: a SkeletonAnimation in the
- * world or a SkeletonGraphic in the UI. Callers may use it before its Start, so Init runs lazily.
+ * world or a SkeletonGraphic in the UI, whose sound events it hands to AudioSpineEventHandler.
+ * Callers may use it before its Start, so Init runs lazily.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +43,12 @@ public class SpineHandler : MonoBehaviour
             Debug.LogError($"SpineHandler in {name} has neither SkeletonAnimation nor SkeletonGraphic");
         }
 
+        // Sound events in any animation play through the audio handler, which ignores other events.
+        if (animationState != null)
+        {
+            animationState.Event += AudioSpineEventHandler.HandleAudioEvent;
+        }
+
         isInitialized = true;
     }
 
@@ -73,11 +80,6 @@ public class SpineHandler : MonoBehaviour
     public void RegisterForEndEvent(Spine.AnimationState.TrackEntryDelegate callback)
     {
         State().End += callback;
-    }
-
-    public void RegisterForSpineEvent(Spine.AnimationState.TrackEntryEventDelegate callback)
-    {
-        State().Event += callback;
     }
 
     public IEnumerable<string> FindAllSpineAnimationNames()
