@@ -14,7 +14,7 @@ using UnityEngine.EventSystems;
 
 public class Commands
 {
-    private const int framesAfterCommand = 3;
+    private const int framesAfterCommand = 12;
     private readonly Action runFrame;
 
     public Commands(Action runFrame)
@@ -153,29 +153,67 @@ public class Commands
         };
     }
 
-    private static bool TakesMouse(GameObject target)
+    /// <summary>
+    /// A UI object's position is its place on screen; a world object is seen through the main
+    /// camera, the screen's middle showing the camera's position.
+    /// </summary>
+    public static Vector3 ScreenPosition(GameObject target)
     {
-        var collider = target.GetComponent<Collider>();
-        return collider != null && collider.enabled;
+        var camera = Camera.main;
+        if (target.transform is RectTransform || camera == null)
+        {
+            return target.transform.position;
+        }
+        float pixelsPerUnit = UnityEngine.Screen.height / (2f * camera.orthographicSize);
+        var offset = (target.transform.position - camera.transform.position) * pixelsPerUnit;
+        return new Vector3(UnityEngine.Screen.width / 2f + offset.x, UnityEngine.Screen.height / 2f + offset.y, 0);
     }
 
-    private static void SendMouse(GameObject target, string message)
+    /// <summary>
+    /// What a tap on the object hits first, as Unity's raycast would: the last drawn active
+    /// object inside it that takes pointer events or draws, else the object itself.
+    /// </summary>
+    private static GameObject Hit(GameObject target)
     {
-        if (TakesMouse(target))
+        return Engine.Hierarchy(target).Where(g => g.activeInHierarchy && g.GetComponents<Component>()
+            .Any(c => c is IEventSystemHandler || c is UnityEngine.UI.Graphic || c is Collider)).DefaultIfEmpty(target).Last();
+    }
+
+    /// <summary>
+    /// The object whose collider takes the mouse: the hit or the first of its parents with one.
+    /// </summary>
+    private static GameObject MouseTarget(GameObject hit)
+    {
+        for (var t = hit.transform; t != null; t = t.parent)
         {
-            foreach (var behaviour in target.GetComponents<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
+            var collider = t.GetComponent<Collider>();
+            if (collider != null)
             {
-                Engine.SendMessage(behaviour, message);
+                return collider.enabled ? t.gameObject : null;
             }
+        }
+        return null;
+    }
+
+    private static void SendMouse(GameObject hit, string message)
+    {
+        var target = MouseTarget(hit);
+        if (target == null)
+        {
+            return;
+        }
+        foreach (var behaviour in target.GetComponents<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
+        {
+            Engine.SendMessage(behaviour, message);
         }
     }
 
-    private void Press(GameObject target, Vector3 position)
+    private void Press(GameObject hit, Vector3 position)
     {
         Input.SetMouse(position, true);
-        var data = Pointer(target, position, false);
-        ExecuteEvents.ExecuteHierarchy<IPointerDownHandler>(target, h => h.OnPointerDown(data));
-        SendMouse(target, "OnMouseDown");
+        var data = Pointer(hit, position, false);
+        ExecuteEvents.ExecuteHierarchy<IPointerDownHandler>(hit, h => h.OnPointerDown(data));
+        SendMouse(hit, "OnMouseDown");
         runFrame();
     }
 
@@ -193,7 +231,7 @@ public class Commands
             ExecuteEvents.ExecuteHierarchy<IPointerClickHandler>(pressed, h => h.OnPointerClick(data));
         }
         SendMouse(pressed, "OnMouseUp");
-        if (pressed == over)
+        if (MouseTarget(pressed) != null && MouseTarget(pressed) == MouseTarget(over))
         {
             SendMouse(pressed, "OnMouseUpAsButton");
         }
@@ -212,17 +250,19 @@ public class Commands
             RunFrames(framesAfterCommand);
             return;
         }
-        target = target ?? Target(name);
-        Press(target, target.transform.position);
-        Release(target, target, target.transform.position, false);
+        Hold(name, 0);
     }
 
     public void Hold(string name, float seconds)
     {
-        var target = Target(name);
-        Press(target, target.transform.position);
-        RunSeconds(seconds);
-        Release(target, target, target.transform.position, false);
+        var hit = Hit(Target(name));
+        var position = ScreenPosition(hit);
+        Press(hit, position);
+        if (seconds > 0)
+        {
+            RunSeconds(seconds);
+        }
+        Release(hit, hit, position, false);
     }
 
     /// <summary>
@@ -231,9 +271,9 @@ public class Commands
     /// </summary>
     public void Drag(string fromName, string toName)
     {
-        var from = Target(fromName);
-        var to = Target(toName);
-        Vector3 start = from.transform.position, end = to.transform.position;
+        var from = Hit(Target(fromName));
+        var to = Hit(Target(toName));
+        Vector3 start = ScreenPosition(from), end = ScreenPosition(to);
         Press(from, start);
         var data = Pointer(from, start, true);
         ExecuteEvents.ExecuteHierarchy<IBeginDragHandler>(from, h => h.OnBeginDrag(data));
@@ -279,7 +319,8 @@ public class Commands
     public static string Screen(string under)
     {
         var root = under == null ? null : Target(under);
-        var objects = root == null ? Engine.SceneObjects() : Engine.Hierarchy(root);
+        // Objects resting in a pool are kept out of view; they show only when asked for.
+        var objects = root == null ? Engine.SceneObjects().Where(g => g.GetComponentInParent<GameObjectPoolManager>() == null) : Engine.Hierarchy(root);
         var text = new StringBuilder();
         foreach (var go in objects.Where(g => g.activeInHierarchy))
         {
@@ -323,7 +364,9 @@ public class Commands
     private static string Spine(global::Spine.Skeleton skeleton, global::Spine.AnimationState state)
     {
         var tracks = state.Tracks.Where(t => !t.IsEmptyAnimation).Select(t => $"{t.TrackIndex}:{t.Animation.Name}");
+        var held = state.HeldPoses.Select(p => $"{p.Key}:{p.Value}").ToList();
+        string holding = held.Count > 0 ? $" held [{string.Join(", ", held)}]" : "";
         string alpha = skeleton.A < 1f ? $" alpha {skeleton.A:0.##}" : "";
-        return $"spine skin {skeleton.Skin.Name} [{string.Join(", ", tracks)}]{alpha}";
+        return $"spine skin {skeleton.Skin.Name} [{string.Join(", ", tracks)}]{holding}{alpha}";
     }
 }

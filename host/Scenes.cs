@@ -1,8 +1,11 @@
 // The scenes the start knows, each built in code with what Unity would load from its scene file.
 using System.Collections.Generic;
 using Spine.Unity;
+using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -91,5 +94,65 @@ public static class Scenes
         runner.statesFile = states;
         runner.playbackDefaultAtStart = true;
         return runner;
+    }
+
+    public static GameObject Canvas(string name, Transform parent = null)
+    {
+        return Ui(name, parent, 0, 0, typeof(Canvas));
+    }
+
+    public static TextMeshProUGUI Text(string name, Transform parent, float x, float y, string text = "")
+    {
+        var label = Ui(name, parent, x, y, typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
+        label.text = text;
+        return label;
+    }
+
+    /// <summary>
+    /// A UI button whose click calls the named method on target, as the scene editor wires it.
+    /// </summary>
+    public static Button TapButton(string name, Transform parent, float x, float y, Object target, string method, string label = null)
+    {
+        var button = Ui(name, parent, x, y, typeof(Button)).GetComponent<Button>();
+        button.onClick.AddPersistentListener(target, method);
+        if (label != null)
+        {
+            Text(name + "Label", button.transform, x, y, label);
+        }
+        return button;
+    }
+
+    /// <summary>
+    /// An animated button (ButtonWithSpine on the "Button" state machine) that calls the named
+    /// method on target.
+    /// </summary>
+    public static AnimationRunner SpineButton(string name, Transform parent, float x, float y, Object target, string method, string label = null)
+    {
+        var go = Ui(name, parent, x, y);
+        var runner = Animate(go, "Button");
+        var button = go.AddComponent<ButtonWithSpine>();
+        button.onClickActions = new Button.ButtonClickedEvent();
+        button.onClickActions.AddPersistentListener(target, method);
+        if (label != null)
+        {
+            Text(name + "Label", go.transform, x, y, label);
+        }
+        return runner;
+    }
+
+    /// <summary>
+    /// Wires a pointer event of the object to the named method on target.
+    /// </summary>
+    public static void OnPointer(GameObject go, EventTriggerType eventType, Object target, string method)
+    {
+        var trigger = go.GetComponent<EventTrigger>() ?? go.AddComponent<EventTrigger>();
+        var entry = new EventTrigger.Entry { eventID = eventType };
+        entry.callback.AddPersistentListener(target, method);
+        trigger.triggers.Add(entry);
+    }
+
+    public static T Component<T>(string name, Transform parent) where T : Component
+    {
+        return Object(name, parent, typeof(T)).GetComponent<T>();
     }
 }

@@ -40,7 +40,10 @@ public class AnimationRunner : MonoBehaviour
 
     private void Start()
     {
-        this.Init();
+        if (!IsInitialized())
+        {
+            this.Init();
+        }
     }
 
     public bool IsInitialized()

@@ -25,12 +25,12 @@ public class DialogueCharacter : MonoBehaviour
 
     public void DisableRendering()
     {
-        animationRunner.DisableRendering();
+        animationRunner.GetComponent<SpineHandler>().DisableRendering();
     }
 
     public void EnableRendering()
     {
-        animationRunner.EnableRendering();
+        animationRunner.GetComponent<SpineHandler>().EnableRendering();
     }
 
     public void ChangeState(DialogCharacterState state)

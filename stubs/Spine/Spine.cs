@@ -246,6 +246,7 @@ namespace Spine
 
         private readonly SkeletonData data;
         private readonly List<TrackEntry> tracks = new List<TrackEntry>();
+        private readonly Dictionary<int, string> heldPoses = new Dictionary<int, string>();
 
         public event TrackEntryDelegate Start;
         public event TrackEntryDelegate Interrupt;
@@ -259,6 +260,12 @@ namespace Spine
         }
 
         public IEnumerable<TrackEntry> Tracks => tracks.Where(t => t != null);
+
+        /// <summary>
+        /// A cleared track leaves the skeleton in its animation's last pose, as in Spine; this
+        /// names that animation per track until the track plays again or all tracks are cleared.
+        /// </summary>
+        public IEnumerable<KeyValuePair<int, string>> HeldPoses => heldPoses.OrderBy(p => p.Key);
 
         public TrackEntry GetCurrent(int trackIndex)
         {
@@ -282,6 +289,7 @@ namespace Spine
                 tracks.Add(null);
             }
             var previous = tracks[trackIndex];
+            heldPoses.Remove(trackIndex);
             var entry = new TrackEntry { Animation = animation, TrackIndex = trackIndex, Loop = loop };
             tracks[trackIndex] = entry;
             if (previous != null)
@@ -317,6 +325,10 @@ namespace Spine
                 return;
             }
             tracks[trackIndex] = null;
+            if (!entry.IsEmptyAnimation)
+            {
+                heldPoses[trackIndex] = entry.Animation.Name;
+            }
             End?.Invoke(entry);
         }
 
@@ -326,6 +338,7 @@ namespace Spine
             {
                 ClearTrack(i);
             }
+            heldPoses.Clear();
         }
 
         /// <summary>

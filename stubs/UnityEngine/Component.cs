@@ -157,6 +157,7 @@ namespace UnityEngine
         {
             if (parentTransform == null)
             {
+                Engine.SetRootIndex(gameObject, index);
                 return;
             }
             parentTransform.children.Remove(this);
@@ -165,10 +166,7 @@ namespace UnityEngine
 
         public void SetAsLastSibling()
         {
-            if (parentTransform != null)
-            {
-                SetSiblingIndex(parentTransform.children.Count);
-            }
+            SetSiblingIndex(int.MaxValue);
         }
 
         public void SetAsFirstSibling() => SetSiblingIndex(0);

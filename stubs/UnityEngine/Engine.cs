@@ -16,6 +16,8 @@ namespace UnityEngine
             new List<(MonoBehaviour, string, float, float)>();
         private static readonly List<Object> pendingDestroy = new List<Object>();
         private static readonly Dictionary<(Type, string, int), MethodInfo> messageCache = new Dictionary<(Type, string, int), MethodInfo>();
+        private static readonly Dictionary<Type, MethodInfo[]> frameMessages = new Dictionary<Type, MethodInfo[]>();
+        private static readonly string[] frameMessageNames = { "Start", "Update", "LateUpdate", "OnGUI" };
         private static bool loadingScene;
 
         /// <summary>
@@ -36,6 +38,14 @@ namespace UnityEngine
         internal static void UnregisterRoot(GameObject go)
         {
             roots.Remove(go);
+        }
+
+        internal static void SetRootIndex(GameObject go, int index)
+        {
+            if (roots.Remove(go))
+            {
+                roots.Insert(Math.Min(index, roots.Count), go);
+            }
         }
 
         /// <summary>
@@ -61,30 +71,33 @@ namespace UnityEngine
         /// <summary>
         /// Every object of the scene, roots in creation order, each followed by its children.
         /// </summary>
-        public static IEnumerable<GameObject> SceneObjects()
+        public static List<GameObject> SceneObjects()
         {
-            foreach (var root in roots.ToList())
+            var all = new List<GameObject>();
+            foreach (var root in roots.ToArray())
             {
-                if (root.isPrefabAsset || root.isDestroyed)
+                if (!root.isPrefabAsset && !root.isDestroyed)
                 {
-                    continue;
-                }
-                foreach (var go in Hierarchy(root))
-                {
-                    yield return go;
+                    AddHierarchy(root, all);
                 }
             }
+            return all;
         }
 
-        public static IEnumerable<GameObject> Hierarchy(GameObject go)
+        public static List<GameObject> Hierarchy(GameObject go)
         {
-            yield return go;
-            foreach (var child in go.transform.children.ToList())
+            var all = new List<GameObject>();
+            AddHierarchy(go, all);
+            return all;
+        }
+
+        private static void AddHierarchy(GameObject go, List<GameObject> into)
+        {
+            into.Add(go);
+            var children = go.transform.children;
+            for (int i = 0; i < children.Count; i++)
             {
-                foreach (var descendant in Hierarchy(child.gameObject))
-                {
-                    yield return descendant;
-                }
+                AddHierarchy(children[i].gameObject, into);
             }
         }
 
@@ -126,6 +139,37 @@ namespace UnityEngine
             }
             messageCache[key] = found;
             return found;
+        }
+
+        /// <summary>
+        /// Start, Update, LateUpdate and OnGUI of a type, looked up once.
+        /// </summary>
+        private static MethodInfo FrameMessage(MonoBehaviour mb, int which)
+        {
+            var type = mb.GetType();
+            if (!frameMessages.TryGetValue(type, out var methods))
+            {
+                methods = frameMessageNames.Select(n => FindMessage(type, n, 0)).ToArray();
+                frameMessages[type] = methods;
+            }
+            return methods[which];
+        }
+
+        private static object Call(MonoBehaviour mb, MethodInfo method)
+        {
+            if (method == null)
+            {
+                return null;
+            }
+            try
+            {
+                return method.Invoke(mb, null);
+            }
+            catch (TargetInvocationException ex)
+            {
+                Debug.LogException(ex.InnerException ?? ex);
+                return null;
+            }
         }
 
         public static bool HasMessage(object target, string method, int argumentCount = 0)
@@ -315,7 +359,7 @@ namespace UnityEngine
                 if (!mb.startCalled && !mb.isDestroyed && mb.isActiveAndEnabled)
                 {
                     mb.startCalled = true;
-                    if (SendMessage(mb, "Start") is IEnumerator routine)
+                    if (Call(mb, FrameMessage(mb, 0)) is IEnumerator routine)
                     {
                         StartCoroutine(mb, routine);
                     }
@@ -325,9 +369,10 @@ namespace UnityEngine
             var live = LiveBehaviours();
             foreach (var mb in live)
             {
-                if (Runs(mb))
+                var update = FrameMessage(mb, 1);
+                if (update != null && Runs(mb))
                 {
-                    SendMessage(mb, "Update");
+                    Call(mb, update);
                 }
             }
 
@@ -335,21 +380,23 @@ namespace UnityEngine
             RunCoroutines();
             frameUpdate?.Invoke();
 
-            foreach (var mb in LiveBehaviours())
+            foreach (var mb in live)
             {
-                if (Runs(mb))
+                var lateUpdate = FrameMessage(mb, 2);
+                if (lateUpdate != null && Runs(mb))
                 {
-                    SendMessage(mb, "LateUpdate");
+                    Call(mb, lateUpdate);
                 }
             }
 
             GUI.BeginFrame();
-            foreach (var mb in LiveBehaviours())
+            foreach (var mb in live)
             {
-                if (Runs(mb) && HasMessage(mb, "OnGUI"))
+                var onGui = FrameMessage(mb, 3);
+                if (onGui != null && Runs(mb))
                 {
                     GUI.currentOwner = mb.gameObject;
-                    SendMessage(mb, "OnGUI");
+                    Call(mb, onGui);
                 }
             }
             GUI.EndFrame();

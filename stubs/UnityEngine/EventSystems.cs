@@ -1,7 +1,9 @@
 // Stand-in for Unity's UnityEngine.EventSystems: pointer events that the host sends to the object
 // it taps or drags, handled by the first object up the hierarchy that takes them.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace UnityEngine.EventSystems
 {
@@ -61,6 +63,50 @@ namespace UnityEngine.EventSystems
 
     public class UIBehaviour : MonoBehaviour
     {
+    }
+
+    public enum EventTriggerType
+    {
+        PointerDown,
+        PointerUp,
+        PointerClick
+    }
+
+    /// <summary>
+    /// Calls what the scene wired to each pointer event of its object.
+    /// </summary>
+    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler
+    {
+        [Serializable]
+        public class TriggerEvent : UnityEvent
+        {
+        }
+
+        [Serializable]
+        public class Entry
+        {
+            public EventTriggerType eventID;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        public List<Entry> triggers = new List<Entry>();
+
+        private void Execute(EventTriggerType id)
+        {
+            foreach (var entry in triggers)
+            {
+                if (entry.eventID == id)
+                {
+                    entry.callback.Invoke();
+                }
+            }
+        }
+
+        public void OnPointerDown(PointerEventData eventData) => Execute(EventTriggerType.PointerDown);
+
+        public void OnPointerUp(PointerEventData eventData) => Execute(EventTriggerType.PointerUp);
+
+        public void OnPointerClick(PointerEventData eventData) => Execute(EventTriggerType.PointerClick);
     }
 
     public static class ExecuteEvents
