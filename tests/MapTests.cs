@@ -1,0 +1,46 @@
+using UnityEngine;
+using Xunit;
+
+public class MapTests
+{
+    [Fact]
+    public void CompletingAMergeGoalOpensItsFollowUpsRecordsItAndClearsItsDebris()
+    {
+        var game = TestGame.Start(board: TestGame.Board((ItemType.GardenGloves_03, ItemVisibility.Visible)));
+        var hotspots = HotspotController.singleton;
+        hotspots.TryToActivateHotspot(HotspotId.DrivewayRemoveTrash1);
+        game.Execute("wait 0.5");
+
+        Assert.True(hotspots.TryToCompleteHotspot(HotspotId.DrivewayRemoveTrash1));
+        game.Execute("wait 2");
+
+        Assert.True(PlayerDataManager.progressState.GetCompletedHotspots().ContainsKey(HotspotId.DrivewayRemoveTrash1));
+        Assert.False(hotspots.IsHotspotVisible(HotspotId.DrivewayRemoveTrash1));
+        Assert.True(hotspots.IsHotspotVisible(HotspotId.DrivewayRemoveTree));
+        Assert.Equal(0, PlayerDataManager.garageMergeBoard.CountVisibleItemsOfType(ItemType.GardenGloves_03));
+        Assert.Contains("DrivewayRemoveTrash1_Mess: spine skin default [0:Removed]", TestGame.Screen("Debris_DrivewayRemoveTrash1"));
+        Assert.Contains("DrivewayRemoveTrash1_Cleared:", TestGame.Screen("Debris_DrivewayRemoveTrash1"));
+
+        game = TestGame.Restart();
+        Assert.DoesNotContain("DrivewayRemoveTrash1_Mess", TestGame.Screen("Debris_DrivewayRemoveTrash1"));
+        Assert.Contains("DrivewayRemoveTrash1_Cleared:", TestGame.Screen("Debris_DrivewayRemoveTrash1"));
+        Assert.Contains("DrivewayRemoveTree/HotSpotVisual", TestGame.Screen("DrivewayRemoveTree"));
+    }
+
+    [Fact]
+    public void AHotspotOpensOnlyOnceAllItsLockingParentsAreCompleted()
+    {
+        TestGame.Start();
+        var hotspots = HotspotController.singleton;
+        var completed = PlayerDataManager.progressState.GetCompletedHotspots();
+        var locked = HotspotId.GardenRightTopAndLeftCornersPlantFlowers;
+
+        completed[HotspotId.GardenRightTopCornerPrepareFlowerbeds] = 1;
+        hotspots.TryToActivateHotspot(locked);
+        Assert.False(hotspots.IsHotspotVisible(locked));
+
+        completed[HotspotId.GardenRightLeftCornerPrepareFlowerbeds] = 1;
+        hotspots.TryToActivateHotspot(locked);
+        Assert.True(hotspots.IsHotspotVisible(locked));
+    }
+}
