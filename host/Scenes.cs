@@ -13,6 +13,14 @@ public static class Scenes
     {
         { "Loading", LoadingScene.Build },
         { "Mansion", MansionScene.Build },
+        { "MergeGoalsTestScene", TestScenes.Menus },
+        { "PlayerLevelTestScene", TestScenes.Menus },
+        { "NotEnoughTestScene", TestScenes.Menus },
+        { "JukeboxScene", TestScenes.Jukebox },
+        { "ItemEffectTester", TestScenes.ItemEffects },
+        { "PoolPerformanceTester", TestScenes.PoolPerformance },
+        { "SerializationPerformanceTester", TestScenes.SerializationPerformance },
+        { "DebrisAnimationTester", TestScenes.DebrisAnimation },
     };
 
     public static IEnumerable<string> Names => builders.Keys;

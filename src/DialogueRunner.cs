@@ -126,9 +126,13 @@ public class DialogueRunner : MonoBehaviour
         fullscreenClickBlocker.gameObject.SetActive(false);
     }
 
+    /// <summary>
+    /// The map shows: the splash goes and the garden ambience starts.
+    /// </summary>
     public void HideSplash()
     {
         splash.SetActive(false);
+        AudioPlayback.singleton?.PlayGardenAmbienceForeverLooping();
         AllowWorldInputIfFree();
     }
 

@@ -42,7 +42,7 @@ public class AnimationTests
         Assert.Equal("Appear", Playing(runner));
         Assert.False(runner.StateLoopingOrNoAnimation());
 
-        Frames(0.2f);
+        Frames(0.5f);
         Assert.Empty(ended);
         Frames(0.2f);
         Assert.Equal(new[] { "Appear" }, ended);

@@ -1,0 +1,64 @@
+using Xunit;
+
+public class MenuTests
+{
+    [Fact]
+    public void NestedPopupsReturnToThePreviousOneAndTheMapWaitsForTheLastToClose()
+    {
+        var game = TestGame.Start();
+        var menus = MenuController.singleton;
+
+        game.Execute("tap SettingsButton");
+        game.Execute("wait 1");
+        Assert.Equal(MenuTags.settingsPopupMenuTag, menus.GetNameOfCurrentOpenMenu());
+
+        menus.ShowNotEnoughSomethingPopupMenu((Currencies.Diamonds, 5));
+        game.Execute("wait 1");
+        Assert.Equal(MenuTags.notEnoughSomethingPopupMenuTag, menus.GetNameOfCurrentOpenMenu());
+        Assert.Contains("You are missing 5 Diamonds", TestGame.Screen("NotEnoughPopup"));
+
+        game.Execute("tap BlockingLayer");
+        game.Execute("wait 1");
+        Assert.Equal(MenuTags.settingsPopupMenuTag, menus.GetNameOfCurrentOpenMenu());
+        Assert.Contains("SettingsTitle: text \"Settings\"", TestGame.Screen("SettingsPopup"));
+        Assert.DoesNotContain("NotEnoughTitle", TestGame.Screen("NotEnoughPopup"));
+        Assert.True(UnityEngine.GameObject.Find("BlockingLayer") != null);
+
+        game.Execute("tap SettingsCloseButton");
+        game.Execute("wait 1");
+        Assert.False(menus.IsMenuOpen());
+        Assert.Null(UnityEngine.GameObject.Find("BlockingLayer"));
+    }
+
+    [Fact]
+    public void AMergeGoalCompletesOnlyWhenEveryNeededItemIsThere()
+    {
+        var game = TestGame.Start(board: TestGame.Board((ItemType.GardenGloves_02, ItemVisibility.Visible)));
+        HotspotController.singleton.TryToActivateHotspot(HotspotId.DrivewayRemoveTrash1);
+        game.Execute("wait 0.5");
+
+        game.Execute("tap DrivewayRemoveTrash1");
+        game.Execute("wait 1");
+        Assert.Contains("GoalItemAmount1: text \"0/1\"", TestGame.Screen("MergeGoalsPopup"));
+        game.Execute("tap CompleteButton");
+        game.Execute("wait 1");
+        Assert.Equal(MenuTags.mergeGoalsPopupMenuTag, MenuController.singleton.GetNameOfCurrentOpenMenu());
+        Assert.False(HotspotController.singleton.CheckIfHotspotHasBeenCompleted(HotspotId.DrivewayRemoveTrash1));
+        game.Execute("tap MergeGoalsCloseButton");
+        game.Execute("wait 1");
+
+        var board = PlayerDataManager.garageMergeBoard;
+        board.SetItemAtPosition(new Coordinate(1, 0), ItemFactory.CreateItem(ItemType.GardenGloves_02, Timer.GetCurrentTimeInUnixMilliseconds(), ItemVisibility.Visible, false));
+        board.ProcessMerge(new Coordinate(1, 0), new Coordinate(0, 0), Timer.GetCurrentTimeInUnixMilliseconds());
+        long experience = PlayerDataManager.wallet.GetAmountOfExperience();
+        game.Execute("tap DrivewayRemoveTrash1");
+        game.Execute("wait 1");
+        Assert.Contains("GoalCheckmark1: spine skin default [0:Shown]", TestGame.Screen("MergeGoalsPopup"));
+        game.Execute("tap CompleteButton");
+        game.Execute("wait 2");
+
+        Assert.True(HotspotController.singleton.CheckIfHotspotHasBeenCompleted(HotspotId.DrivewayRemoveTrash1));
+        Assert.False(MenuController.singleton.IsMenuOpen());
+        Assert.Equal(experience + 1, PlayerDataManager.wallet.GetAmountOfExperience());
+    }
+}
