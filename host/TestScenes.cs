@@ -32,6 +32,7 @@ public static class TestScenes
     /// </summary>
     public static void ItemEffects()
     {
+        AudioPart.Build();
         Pools.Build(8);
         var canvas = Scenes.Canvas("ItemEffectCanvas");
         canvas.transform.position = new Vector3(540, 960, 0);
@@ -62,6 +63,7 @@ public static class TestScenes
     /// </summary>
     public static void DebrisAnimation()
     {
+        AudioPart.Build();
         var camera = Scenes.Object("Main Camera", null, typeof(Camera));
         camera.tag = "MainCamera";
         var group = MansionScene.DebrisGroup(HotspotId.DrivewayRemoveTrash1, Scenes.Object("Map", null).transform, Vector3.zero, (null, null, null));
