@@ -61,4 +61,27 @@ public class MenuTests
         Assert.False(MenuController.singleton.IsMenuOpen());
         Assert.Equal(experience + 1, PlayerDataManager.wallet.GetAmountOfExperience());
     }
+
+    [Fact]
+    public void InDebugModeHoldingCompleteForASecondForceCompletesTheGoal()
+    {
+        var game = TestGame.Start(board: TestGame.Board((ItemType.Vase_01, ItemVisibility.Visible)));
+        HotspotController.singleton.TryToActivateHotspot(HotspotId.DrivewayRemoveTrash1);
+        game.Execute("tap DrivewayRemoveTrash1");
+        game.Execute("wait 1");
+
+        game.Execute("hold CompleteButton 0.5");
+        Assert.False(HotspotController.singleton.CheckIfHotspotHasBeenCompleted(HotspotId.DrivewayRemoveTrash1));
+        GameStateFlags.debugMode = true;
+        try
+        {
+            game.Execute("hold CompleteButton 1.2");
+        }
+        finally
+        {
+            GameStateFlags.debugMode = false;
+        }
+
+        Assert.True(HotspotController.singleton.CheckIfHotspotHasBeenCompleted(HotspotId.DrivewayRemoveTrash1));
+    }
 }
