@@ -708,7 +708,7 @@ namespace UnityEngine
 
         private static bool IsSerializedField(FieldInfo field)
         {
-            return !field.IsStatic && !field.IsInitOnly && !field.IsNotSerialized
+            return !field.IsStatic && !field.IsInitOnly && !field.IsDefined(typeof(NonSerializedAttribute), false)
                    && (field.IsPublic || field.IsDefined(typeof(SerializeField), true))
                    && IsSerializableType(field.FieldType);
         }
@@ -728,7 +728,7 @@ namespace UnityEngine
                 return IsSerializableType(type.GetGenericArguments()[0]);
             }
             bool own = type.Namespace == null || !type.Namespace.StartsWith("System");
-            return own && (type.IsSerializable || (type.IsValueType && type.Namespace == "UnityEngine"));
+            return own && (type.IsDefined(typeof(SerializableAttribute), false) || (type.IsValueType && type.Namespace == "UnityEngine"));
         }
 
         private static void CopySerializedFields(object source, object target, Dictionary<object, object> map)
