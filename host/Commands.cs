@@ -146,7 +146,6 @@ public class Commands
         return new PointerEventData
         {
             position = position,
-            pressPosition = position,
             pointerId = -1,
             dragging = dragging,
             pointerCurrentRaycast = new RaycastResult { gameObject = over },
@@ -363,7 +362,7 @@ public class Commands
 
     private static string Spine(global::Spine.Skeleton skeleton, global::Spine.AnimationState state)
     {
-        var tracks = state.Tracks.Where(t => !t.IsEmptyAnimation).Select(t => $"{t.TrackIndex}:{t.Animation.Name}");
+        var tracks = state.Tracks.Select(t => $"{t.TrackIndex}:{t.Animation.Name}");
         var held = state.HeldPoses.Select(p => $"{p.Key}:{p.Value}").ToList();
         string holding = held.Count > 0 ? $" held [{string.Join(", ", held)}]" : "";
         string alpha = skeleton.A < 1f ? $" alpha {skeleton.A:0.##}" : "";

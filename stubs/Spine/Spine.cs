@@ -235,7 +235,6 @@ namespace Spine
         public bool Loop { get; set; }
         public float TrackTime { get; set; }
         public float TimeScale { get; set; } = 1f;
-        public bool IsEmptyAnimation => Animation.Name == "<empty>";
     }
 
     public class AnimationState
@@ -301,22 +300,6 @@ namespace Spine
             return entry;
         }
 
-        public TrackEntry SetEmptyAnimation(int trackIndex, float mixDuration)
-        {
-            return SetAnimation(trackIndex, new Animation("<empty>", 0f), false);
-        }
-
-        public void SetEmptyAnimations(float mixDuration)
-        {
-            for (int i = 0; i < tracks.Count; i++)
-            {
-                if (tracks[i] != null)
-                {
-                    SetEmptyAnimation(i, mixDuration);
-                }
-            }
-        }
-
         public void ClearTrack(int trackIndex)
         {
             var entry = GetCurrent(trackIndex);
@@ -325,10 +308,7 @@ namespace Spine
                 return;
             }
             tracks[trackIndex] = null;
-            if (!entry.IsEmptyAnimation)
-            {
-                heldPoses[trackIndex] = entry.Animation.Name;
-            }
+            heldPoses[trackIndex] = entry.Animation.Name;
             End?.Invoke(entry);
         }
 
@@ -349,7 +329,7 @@ namespace Spine
         {
             foreach (var entry in tracks.ToArray())
             {
-                if (entry == null || entry.IsEmptyAnimation)
+                if (entry == null)
                 {
                     continue;
                 }

@@ -19,11 +19,9 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
-            isPlaying = true;
             Console.WriteLine($"Audio: play {clip?.name}{(loop ? " (looping)" : "")}");
         }
 
@@ -34,7 +32,6 @@ namespace UnityEngine
 
         public void Stop()
         {
-            isPlaying = false;
             Console.WriteLine($"Audio: stop {clip?.name}");
         }
     }
@@ -84,11 +81,6 @@ namespace UnityEngine.Audio
             exposedParameters[name] = value;
             Console.WriteLine($"Audio: mixer {this.name} {name} = {value} dB");
             return true;
-        }
-
-        public bool GetFloat(string name, out float value)
-        {
-            return exposedParameters.TryGetValue(name, out value);
         }
 
         public void TransitionToSnapshots(AudioMixerSnapshot[] snapshots, float[] weights, float timeToReach)

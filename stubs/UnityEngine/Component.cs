@@ -48,7 +48,6 @@ namespace UnityEngine
     public class Transform : Component, IEnumerable
     {
         [SerializeField] private Vector3 m_LocalPosition;
-        [SerializeField] private Quaternion m_LocalRotation = Quaternion.identity;
         [SerializeField] private Vector3 m_LocalScale = Vector3.one;
         private Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -57,18 +56,6 @@ namespace UnityEngine
         {
             get => m_LocalPosition;
             set => m_LocalPosition = value;
-        }
-
-        public Quaternion localRotation
-        {
-            get => m_LocalRotation;
-            set => m_LocalRotation = value;
-        }
-
-        public Quaternion rotation
-        {
-            get => m_LocalRotation;
-            set => m_LocalRotation = value;
         }
 
         public Vector3 localScale
@@ -148,11 +135,6 @@ namespace UnityEngine
 
         public Transform GetChild(int index) => children[index];
 
-        public int GetSiblingIndex()
-        {
-            return parentTransform != null ? parentTransform.children.IndexOf(this) : 0;
-        }
-
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null)
@@ -198,19 +180,6 @@ namespace UnityEngine
 
     public sealed class RectTransform : Transform
     {
-        [SerializeField] private Vector2 m_SizeDelta;
-
-        public Vector2 sizeDelta
-        {
-            get => m_SizeDelta;
-            set => m_SizeDelta = value;
-        }
-
-        public Vector2 anchoredPosition
-        {
-            get => localPosition;
-            set => localPosition = value;
-        }
     }
 
     public class Behaviour : Component
@@ -279,11 +248,6 @@ namespace UnityEngine
             Engine.StopCoroutine(routine);
         }
 
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this);
-        }
-
         public void Invoke(string methodName, float time)
         {
             Engine.Invoke(this, methodName, time, -1f);
@@ -292,16 +256,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.Invoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.CancelInvokes(this);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

@@ -53,12 +53,9 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public Vector2 position { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
         public int pointerId { get; set; } = -1;
         public bool dragging { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
-        public GameObject pointerDrag { get; set; }
     }
 
     public class UIBehaviour : MonoBehaviour

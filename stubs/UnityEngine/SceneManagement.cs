@@ -8,7 +8,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public bool IsValid() => !string.IsNullOrEmpty(name);
     }
 
     public static class SceneManager

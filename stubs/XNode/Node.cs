@@ -36,7 +36,6 @@ namespace XNode
         public IO direction { get; }
         public bool IsDynamic { get; }
         public Node node { get; }
-        public bool IsInput => direction == IO.Input;
         public bool IsOutput => direction == IO.Output;
     }
 
@@ -130,8 +129,6 @@ namespace XNode
         }
 
         public IEnumerable<NodePort> Ports => ports.Values;
-
-        public IEnumerable<NodePort> DynamicPorts => ports.Values.Where(p => p.IsDynamic);
 
         /// <summary>
         /// Makes a static port for each [Input]/[Output] field and, for a dynamic port list, one
