@@ -159,7 +159,10 @@ public class DialogueRunner : MonoBehaviour
         PlayerDataManager.progressState.SetCurrentTutorialStep(step);
         if (playback != null)
         {
+            // A step that starts while another still shows takes over: the old one goes at once.
             StopCoroutine(playback);
+            genericDialog.gameObject.SetActive(false);
+            compactDialog.gameObject.SetActive(false);
             StopShowing();
         }
 
