@@ -13,9 +13,6 @@ using UnityEngine;
 public class BoardItemHandler : MonoBehaviour
 {
     private readonly Dictionary<ItemEffect, GameObject> activeEffects = new Dictionary<ItemEffect, GameObject>();
-    private ItemType itemType = ItemType.None;
-    private ItemVisibility itemVisibility;
-    private bool insideBubble;
     private GameObject visual;
     private string visualPoolTag;
     private ItemEffectsFollower follower;
@@ -30,16 +27,6 @@ public class BoardItemHandler : MonoBehaviour
         return follower;
     }
 
-    public ItemType GetItemType()
-    {
-        return itemType;
-    }
-
-    public ItemVisibility GetVisibility()
-    {
-        return itemVisibility;
-    }
-
     /// <summary>
     /// Shows an item: hidden items show fog, partially visible items and items in a bubble a faded
     /// visual.
@@ -47,9 +34,6 @@ public class BoardItemHandler : MonoBehaviour
     public void CreateItem(ItemType type, ItemVisibility visibility, bool isInBubble)
     {
         Dismantle();
-        itemType = type;
-        itemVisibility = visibility;
-        insideBubble = isInBubble;
 
         var definition = ItemDefinitions.Get(type);
         visualPoolTag = visibility == ItemVisibility.Hidden ? ItemTags.fog : definition.poolTag;
@@ -89,7 +73,6 @@ public class BoardItemHandler : MonoBehaviour
             GameObjectPoolManager.singleton.ReturnToPool(visualPoolTag, visual);
             visual = null;
         }
-        itemType = ItemType.None;
     }
 
     public void UseRandomSkin()

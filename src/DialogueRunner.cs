@@ -149,11 +149,6 @@ public class DialogueRunner : MonoBehaviour
         return dialogState != DialogState.Hidden;
     }
 
-    public DialogState GetDialogState()
-    {
-        return dialogState;
-    }
-
     public void StartPlaybackOf(TutorialStep step, float delay)
     {
         PlayerDataManager.progressState.SetCurrentTutorialStep(step);

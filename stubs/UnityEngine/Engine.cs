@@ -155,7 +155,7 @@ namespace UnityEngine
             return methods[which];
         }
 
-        private static object Call(MonoBehaviour mb, MethodInfo method)
+        private static object Call(object target, MethodInfo method, params object[] arguments)
         {
             if (method == null)
             {
@@ -163,7 +163,7 @@ namespace UnityEngine
             }
             try
             {
-                return method.Invoke(mb, null);
+                return method.Invoke(target, arguments.Length == 0 ? null : arguments);
             }
             catch (TargetInvocationException ex)
             {
@@ -183,20 +183,7 @@ namespace UnityEngine
         /// </summary>
         public static object SendMessage(object target, string method, params object[] arguments)
         {
-            var info = FindMessage(target.GetType(), method, arguments.Length);
-            if (info == null)
-            {
-                return null;
-            }
-            try
-            {
-                return info.Invoke(target, arguments);
-            }
-            catch (TargetInvocationException ex)
-            {
-                Debug.LogException(ex.InnerException ?? ex);
-                return null;
-            }
+            return Call(target, FindMessage(target.GetType(), method, arguments.Length), arguments);
         }
 
         private static void AwakeAndEnable(MonoBehaviour mb)
