@@ -118,6 +118,8 @@ public class Commands
                     Console.Write(Screen(rest.Count == 1 ? rest[0] : null));
                     break;
                 case "quit" when rest.Count == 0:
+                    // A phone pauses an app before it closes it.
+                    Engine.Broadcast("OnApplicationPause", true);
                     return false;
                 default:
                     Console.WriteLine("Unknown command: " + line.Trim() + " (tap, hold, drag, scroll, wait, menu, pause, resume, screen, quit)");
@@ -153,12 +155,13 @@ public class Commands
     }
 
     /// <summary>
-    /// A UI object's position is its place on screen; a world object is seen through the main
-    /// camera, the screen's middle showing the camera's position.
+    /// A UI object's position is its place on screen; a world object is seen through the map's
+    /// camera where there is one, else the main camera, the screen's middle showing the camera's
+    /// position.
     /// </summary>
     public static Vector3 ScreenPosition(GameObject target)
     {
-        var camera = Camera.main;
+        var camera = UnityEngine.Object.FindObjectOfType<MapCamera>()?.GetComponent<Camera>() ?? Camera.main;
         if (target.transform is RectTransform || camera == null)
         {
             return target.transform.position;
@@ -168,14 +171,44 @@ public class Commands
         return new Vector3(UnityEngine.Screen.width / 2f + offset.x, UnityEngine.Screen.height / 2f + offset.y, 0);
     }
 
+    private static bool TakesPointer(GameObject go)
+    {
+        return go.activeInHierarchy && go.GetComponents<Component>()
+            .Any(c => c is IEventSystemHandler || c is UnityEngine.UI.Graphic || c is Collider);
+    }
+
     /// <summary>
     /// What a tap on the object hits first, as Unity's raycast would: the last drawn active
     /// object inside it that takes pointer events or draws, else the object itself.
     /// </summary>
     private static GameObject Hit(GameObject target)
     {
-        return Engine.Hierarchy(target).Where(g => g.activeInHierarchy && g.GetComponents<Component>()
-            .Any(c => c is IEventSystemHandler || c is UnityEngine.UI.Graphic || c is Collider)).DefaultIfEmpty(target).Last();
+        return Engine.Hierarchy(target).Where(TakesPointer).DefaultIfEmpty(target).Last();
+    }
+
+    /// <summary>
+    /// Where a finger put on the named object lands, as Unity's event system finds the topmost
+    /// raycast target at that point: a UI rect drawn after it (the UI over the world) that covers
+    /// the point takes the press instead, and is named.
+    /// </summary>
+    private static (GameObject, Vector3) Land(string name)
+    {
+        var hit = Hit(Target(name));
+        var position = ScreenPosition(hit);
+        var all = Engine.SceneObjects();
+        var receiver = all.Skip(hit.transform is RectTransform ? all.IndexOf(hit) + 1 : 0)
+            .Where(g => g.transform is RectTransform rect && Covers(rect, position) && TakesPointer(g)).DefaultIfEmpty(hit).Last();
+        if (receiver != hit)
+        {
+            Console.WriteLine($"{name} is covered: {Engine.PathOf(receiver)} takes the press");
+        }
+        return (receiver, position);
+    }
+
+    private static bool Covers(RectTransform rect, Vector3 point)
+    {
+        var size = rect.sizeDelta;
+        return Math.Abs(point.x - rect.position.x) * 2 < size.x && Math.Abs(point.y - rect.position.y) * 2 < size.y;
     }
 
     /// <summary>
@@ -254,8 +287,7 @@ public class Commands
 
     public void Hold(string name, float seconds)
     {
-        var hit = Hit(Target(name));
-        var position = ScreenPosition(hit);
+        var (hit, position) = Land(name);
         Press(hit, position);
         if (seconds > 0)
         {
@@ -270,9 +302,8 @@ public class Commands
     /// </summary>
     public void Drag(string fromName, string toName)
     {
-        var from = Hit(Target(fromName));
-        var to = Hit(Target(toName));
-        Vector3 start = ScreenPosition(from), end = ScreenPosition(to);
+        var (from, start) = Land(fromName);
+        var (to, end) = Land(toName);
         Press(from, start);
         var data = Pointer(from, start, true);
         ExecuteEvents.ExecuteHierarchy<IBeginDragHandler>(from, h => h.OnBeginDrag(data));

@@ -10,7 +10,6 @@ public static partial class MansionScene
     {
         Scenes.Component<DebugManager>("DebugManager", managers);
         var autoPlayer = Scenes.Component<AutoPlayer>("AutoPlayer", managers);
-        autoPlayer.instantSimulation = true;
         autoPlayer.actionsToSimulate = 20;
         autoPlayer.saveSnapshots = true;
         autoPlayer.writeToFile = true;

@@ -9,9 +9,10 @@ public static partial class MansionScene
     {
         var canvas = Scenes.Canvas("DialogCanvas");
         dialogueRunner.splash = Scenes.Text("Splash", canvas.transform, 540, 960, "Loading...").gameObject;
+        // Under the dialogs, so their skip buttons stay within reach.
+        dialogueRunner.fullscreenClickBlocker = Scenes.FullScreen(Scenes.Ui("DialogClickBlocker", canvas.transform, 540, 960, typeof(ClickBlocker))).GetComponent<ClickBlocker>();
         dialogueRunner.genericDialog = Dialog("GenericDialog", canvas.transform, 560, dialogueRunner);
         dialogueRunner.compactDialog = Dialog("CompactDialog", canvas.transform, 300, dialogueRunner);
-        dialogueRunner.fullscreenClickBlocker = Scenes.Ui("DialogClickBlocker", canvas.transform, 540, 960, typeof(ClickBlocker)).GetComponent<ClickBlocker>();
     }
 
     private static GenericDialogRunner Dialog(string name, Transform parent, float y, DialogueRunner dialogueRunner)

@@ -26,9 +26,9 @@ public static partial class MansionScene
 
         BuildMap(mansionHandler);
 
-        var camera = Scenes.Object("Main Camera", null, typeof(Camera), typeof(MapCamera));
-        camera.tag = "MainCamera";
-        camera.transform.position = new Vector3(-2, -10, -10);
+        // The map is seen through its own camera; the main camera is the one the loader sizes.
+        Scenes.Object("Map Camera", null, typeof(Camera), typeof(MapCamera)).transform.position = new Vector3(-2, -10, -10);
+        Scenes.Object("Main Camera", null, typeof(Camera)).tag = "MainCamera";
 
         Pools.Build();
         BuildHud(titleBar, menuController, boardController);

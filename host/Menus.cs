@@ -13,7 +13,7 @@ public static class Menus
     public static void Build(MenuController controller)
     {
         var canvas = Scenes.Canvas("MenuCanvas").transform;
-        controller.blockingLayer = Scenes.TapButton("BlockingLayer", canvas, CenterX, CenterY, controller, nameof(MenuController.InputInBlockingLayer)).gameObject;
+        controller.blockingLayer = Scenes.FullScreen(Scenes.TapButton("BlockingLayer", canvas, CenterX, CenterY, controller, nameof(MenuController.InputInBlockingLayer)).gameObject);
         controller.menus = new[]
         {
             Settings(canvas), MergeGoals(canvas), PlayerLevel(canvas), ItemInfo(canvas), NotEnough(canvas),
@@ -43,7 +43,7 @@ public static class Menus
 
     private static GameObject CloseButton(Component section, string name)
     {
-        return Scenes.SpineButton(name + "CloseButton", section.transform, 900, 1350, section, "CloseMenuWithoutActionButton", "X").gameObject;
+        return Scenes.TapButton(name + "CloseButton", section.transform, 900, 1350, section, "CloseMenuWithoutActionButton", "X").gameObject;
     }
 
     private static TextMeshProUGUI Title(Component section, string name)
@@ -140,8 +140,8 @@ public static class Menus
         section.itemInfoPopupAnimationRunner = Content(section, "ItemInfo", "ItemInfoPopup");
         section.itemInfoPopup = section.itemInfoPopupAnimationRunner.GetComponent<SpineHandler>();
         section.titleText = Title(section, "ItemInfo");
-        section.backButtonAnimationRunner = Scenes.SpineButton("ItemInfoBackButton", section.genericPopup.transform, CenterX, 600, section, nameof(ItemInfoPopupMenuSection.CloseMenuWithoutActionButton));
-        section.buttonLabelText = Scenes.Text("ItemInfoBackLabel", section.backButtonAnimationRunner.transform, CenterX, 600, LocMan.Get("Back"));
+        var back = Scenes.TapButton("ItemInfoBackButton", section.genericPopup.transform, CenterX, 600, section, nameof(ItemInfoPopupMenuSection.CloseMenuWithoutActionButton));
+        section.buttonLabelText = Scenes.Text("ItemInfoBackLabel", back.transform, CenterX, 600, LocMan.Get("Back"));
         section.buttonClose = CloseButton(section, "ItemInfo");
         section.safeZone = SafeZone(section, "ItemInfo");
 

@@ -1,5 +1,5 @@
 // The start: it does what the Unity player does for this game. It registers the scenes, loads the
-// first one and runs frames, 30 a second in real time, and turns the typed commands into taps,
+// first one and runs frames, at most 30 a second in real time, and turns the typed commands into taps,
 // drags and other input.
 using System;
 using System.Collections.Concurrent;
@@ -11,6 +11,8 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     public const float FrameTime = 1f / 30f;
+    // Unity's default Maximum Allowed Timestep: a frame after a stall is handed no more than this.
+    private const float MaxFrameTime = 1f / 3f;
 
     public static int Main(string[] args)
     {
@@ -57,14 +59,18 @@ public static class Program
     }
 
     /// <summary>
-    /// One frame, then sleep until its 1/30 s is over, so the game clock and Time agree.
+    /// One frame, handed the time measured since the previous one, then sleep until its 1/30 s
+    /// is over.
     /// </summary>
     private static Action RunFramesRealTime(Stopwatch clock)
     {
-        double next = 0;
+        double last = -FrameTime, next = FrameTime;
         return () =>
         {
-            Engine.RunFrame(FrameTime);
+            double now = clock.Elapsed.TotalSeconds;
+            float passed = (float)(now - last);
+            last = now;
+            Engine.RunFrame(Math.Min(passed, MaxFrameTime), passed);
             next += FrameTime;
             double wait = next - clock.Elapsed.TotalSeconds;
             if (wait > 0)

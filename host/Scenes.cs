@@ -58,6 +58,16 @@ public static class Scenes
         return go;
     }
 
+    /// <summary>
+    /// A UI object stretched over the whole screen, taking the taps on whatever lies under it.
+    /// </summary>
+    public static GameObject FullScreen(GameObject go)
+    {
+        go.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+        ((RectTransform)go.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+        return go;
+    }
+
     private static readonly Dictionary<string, SkeletonDataAsset> skeletons = new Dictionary<string, SkeletonDataAsset>();
 
     /// <summary>

@@ -180,6 +180,16 @@ namespace UnityEngine
 
     public sealed class RectTransform : Transform
     {
+        [SerializeField] private Vector2 m_SizeDelta;
+
+        /// <summary>
+        /// The rect's width and height around its position; zero for a point.
+        /// </summary>
+        public Vector2 sizeDelta
+        {
+            get => m_SizeDelta;
+            set => m_SizeDelta = value;
+        }
     }
 
     public class Behaviour : Component

@@ -332,13 +332,14 @@ namespace UnityEngine
         private static bool Runs(MonoBehaviour mb) => !mb.isDestroyed && mb.startCalled && mb.isActiveAndEnabled;
 
         /// <summary>
-        /// One frame of dt seconds: a pending scene load, Start, Update, invokes, coroutines,
-        /// library updates, LateUpdate, OnGUI, then the destroys asked for during the frame.
+        /// One frame of dt seconds (realDt of real time passed, when more): a pending scene load,
+        /// Start, Update, invokes, coroutines, library updates, LateUpdate, OnGUI, then the
+        /// destroys asked for during the frame.
         /// </summary>
-        public static void RunFrame(float dt)
+        public static void RunFrame(float dt, float realDt = 0)
         {
             SceneManagement.SceneManager.LoadPendingScene();
-            Time.Advance(dt);
+            Time.Advance(dt, Math.Max(dt, realDt));
             Input.BeginFrame();
 
             foreach (var mb in LiveBehaviours())
