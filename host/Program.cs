@@ -59,28 +59,23 @@ public static class Program
     }
 
     /// <summary>
-    /// One frame, handed the time measured since the previous one, then sleep until its 1/30 s
-    /// is over.
+    /// One frame each 1/30 s at most: wait until the last one started that long ago, then run
+    /// one, handed the time measured since the last one started.
     /// </summary>
     private static Action RunFramesRealTime(Stopwatch clock)
     {
-        double last = -FrameTime, next = FrameTime;
+        double last = -FrameTime;
         return () =>
         {
-            double now = clock.Elapsed.TotalSeconds;
-            float passed = (float)(now - last);
-            last = now;
-            Engine.RunFrame(Math.Min(passed, MaxFrameTime), passed);
-            next += FrameTime;
-            double wait = next - clock.Elapsed.TotalSeconds;
+            double wait = last + FrameTime - clock.Elapsed.TotalSeconds;
             if (wait > 0)
             {
                 Thread.Sleep(TimeSpan.FromSeconds(wait));
             }
-            else
-            {
-                next = clock.Elapsed.TotalSeconds;
-            }
+            double now = clock.Elapsed.TotalSeconds;
+            float passed = (float)(now - last);
+            last = now;
+            Engine.RunFrame(Math.Min(passed, MaxFrameTime), passed);
         };
     }
 }
