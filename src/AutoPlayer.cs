@@ -87,6 +87,7 @@ public class AutoPlayer : MonoBehaviour
 		// Every elapsed-time figure (console, sinks, CSV) is measured from this timestamp, so it
 		// is taken before any time jumps.
 		this.SimulationStartTimestamp = Timer.GetCurrentTimeInUnixMilliseconds();
+		boardStates.Clear();
 
 		DirectorEventGroups.CompleteAllEventGroupsForDebugging();
 		boardController = UnityBoardController.singleton;

@@ -57,7 +57,8 @@ public class BoardItemHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the visual and every effect to their pools; the item root itself stays.
+    /// Returns the visual, at full alpha for its next user, and every effect to their pools; the
+    /// item root itself stays.
     /// </summary>
     public void Dismantle()
     {
@@ -70,6 +71,7 @@ public class BoardItemHandler : MonoBehaviour
         if (visual != null)
         {
             Follower().StopAllFollowings();
+            Skeleton(visual).A = 1f;
             GameObjectPoolManager.singleton.ReturnToPool(visualPoolTag, visual);
             visual = null;
         }

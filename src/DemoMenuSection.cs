@@ -21,6 +21,15 @@ public class DemoMenuSection : MonoBehaviour, IMenuSection
     // Start is called before the first frame update
     void Start()
     {
+        bgSpine.RegisterForCompleteEvent(AnimationCompleteEvent);
+    }
+
+    private void AnimationCompleteEvent(Spine.TrackEntry trackEntry)
+    {
+        if (trackEntry.Animation.Name == "TransitionIn" || trackEntry.Animation.Name == "TransitionOut")
+        {
+            MenuController.MenuTransitionCompleted();
+        }
     }
 
     // Update is called once per frame

@@ -96,11 +96,6 @@ public class DialogueRunner : MonoBehaviour
         [TutorialStep.GardenRightFountainPlaceTop] = new[] { DialogId.MaddieReader_GardenRightFountainPlaceTop },
     };
 
-    /// <summary>
-    /// Seconds to wait at most for a dialog's layout animations to settle.
-    /// </summary>
-    private static readonly float maxLayoutWait = 5f;
-
     public static DialogueRunner singleton;
 
     public GameObject splash;
@@ -185,8 +180,7 @@ public class DialogueRunner : MonoBehaviour
         while (index < dialogs.Length && !skipRequested && !GameStateFlags.dontShowDialogue)
         {
             var definition = DialogueDefinitions.definitions[dialogs[index]];
-            var wanted = definition.dialogMode == DialogMode.GenericDialog ? genericDialog
-                : definition.dialogMode == DialogMode.CompactDialog ? compactDialog : runner;
+            var wanted = RunnerFor(definition, runner);
             if (wanted != runner && wanted != null)
             {
                 if (runner != null)
@@ -212,10 +206,19 @@ public class DialogueRunner : MonoBehaviour
             }
         }
 
-        // What the skipped rest of the step leaves behind still happens.
+        // What the skipped rest of the step leaves behind still happens, and the layout it
+        // leaves in the dialog that shows is the one that dialog starts from next time.
         for (; index < dialogs.Length; index++)
         {
-            CarryLastingEffects(DialogueDefinitions.definitions[dialogs[index]]);
+            var definition = DialogueDefinitions.definitions[dialogs[index]];
+            CarryLastingEffects(definition);
+            if (runner != null && RunnerFor(definition, runner) == runner)
+            {
+                foreach (var layoutEvent in definition.layoutEvents)
+                {
+                    runner.HandleDialogLayoutEvent(layoutEvent);
+                }
+            }
         }
 
         if (runner != null)
@@ -226,6 +229,15 @@ public class DialogueRunner : MonoBehaviour
         playback = null;
         dialogCompleted = true;
         Director.singleton?.NotifyDirectorThatSomethingHasChanged();
+    }
+
+    /// <summary>
+    /// The dialog an entry shows in; an entry of neither mode stays in the current one.
+    /// </summary>
+    private GenericDialogRunner RunnerFor(DialogueDefinition definition, GenericDialogRunner current)
+    {
+        return definition.dialogMode == DialogMode.GenericDialog ? genericDialog
+            : definition.dialogMode == DialogMode.CompactDialog ? compactDialog : current;
     }
 
     /// <summary>
@@ -322,9 +334,8 @@ public class DialogueRunner : MonoBehaviour
 
     private static IEnumerator WaitUntilReady(IDialogueRunner runner)
     {
-        float until = Time.time + maxLayoutWait;
         yield return null;
-        while (!runner.ReadyForNextEvent() && Time.time < until)
+        while (!runner.ReadyForNextEvent())
         {
             yield return null;
         }
@@ -387,7 +398,11 @@ public class DialogueRunner : MonoBehaviour
     {
         fullscreenClickBlocker.SetAction(null);
         fullscreenClickBlocker.gameObject.SetActive(false);
-        if (dialogState != DialogState.Hidden)
+        if (dialogState != DialogState.Hidden && UnityBoardController.singleton != null && UnityBoardController.singleton.BoardIsVisible())
+        {
+            AudioPlayback.singleton?.GoToMergeBoardSnapshot();
+        }
+        else if (dialogState != DialogState.Hidden)
         {
             AudioPlayback.singleton?.GoBackFromDialogueSnapshot();
         }

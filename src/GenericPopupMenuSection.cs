@@ -24,6 +24,15 @@ public class GenericPopupMenuSection : MonoBehaviour, IMenuSection
     // Start is called before the first frame update
     void Start()
     {
+        bgSpine.RegisterForCompleteEvent(AnimationCompleteEvent);
+    }
+
+    private void AnimationCompleteEvent(Spine.TrackEntry trackEntry)
+    {
+        if (trackEntry.Animation.Name == showAnimationName || trackEntry.Animation.Name == hideAnimationName)
+        {
+            MenuController.MenuTransitionCompleted();
+        }
     }
 
     // Update is called once per frame

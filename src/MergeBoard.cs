@@ -12,11 +12,6 @@ using Newtonsoft.Json;
 
 public class MergeBoard
 {
-    /// <summary>
-    /// Guards RunAutomaticStepsUntilReachesTime against a rule that keeps an event due forever.
-    /// </summary>
-    private const int maxAutomaticSteps = 10000;
-
     [JsonProperty]
     private int sizeX;
 
@@ -529,7 +524,7 @@ public class MergeBoard
     {
         var passedOver = new HashSet<(Coordinate, ItemActionType)>();
 
-        for (int step = 0; step < maxAutomaticSteps; step++)
+        while (true)
         {
             var due = Items()
                 .SelectMany(p => p.item.GetEventsUntilTime(time).Select(e => (time: e.Item1, p.coordinate, type: e.Item2)))
@@ -660,7 +655,8 @@ public class MergeBoard
     }
 
     /// <summary>
-    /// Fill times move later by the time spent paused.
+    /// Fill times move later by the part of the pause that their timers waited through: a timer
+    /// started during the pause (a new item, a skip) waited only since it started.
     /// </summary>
     public void ResumeSpawning(long now)
     {
@@ -672,7 +668,7 @@ public class MergeBoard
         spawningPaused = false;
         foreach (var (_, item) in Items())
         {
-            item.ResumeSpawning(now, now - spawningPausedAt);
+            item.ResumeSpawning(now, now - Math.Max(spawningPausedAt, item.GetLastFillStartTime()));
         }
     }
 

@@ -533,6 +533,14 @@ public class MergeItem
     }
 
     /// <summary>
+    /// When the later of the two storage fill timers last started.
+    /// </summary>
+    public long GetLastFillStartTime()
+    {
+        return Math.Max(startTimeOfActivationStorageFill, startTimeOfSpawnStorageFill);
+    }
+
+    /// <summary>
     /// Passing -pausedTime makes SkipTime move both due fill times later by pausedTime, so a fill
     /// due at 5000 becomes due at 7000 after a 2000 pause. Does nothing unless the item is paused.
     /// </summary>

@@ -18,6 +18,7 @@ public class TutorialHandController : MonoBehaviour
     public AnimationRunner hand;
 
     private Coroutine running;
+    private int startFrame;
 
     private void Awake()
     {
@@ -32,23 +33,37 @@ public class TutorialHandController : MonoBehaviour
     public void StartDragging(ItemType from, ItemVisibility fromVisibility, ItemType to, ItemVisibility toVisibility, float delay)
     {
         StopHand();
+        startFrame = Time.frameCount;
         running = StartCoroutine(ShowDrag(from, fromVisibility, to, toVisibility, delay));
     }
 
     public void StopDrag()
     {
-        StopHand();
+        StopEarlierHint();
     }
 
     public void StartTap(ItemType itemType, ItemVisibility visibility, float delay)
     {
         StopHand();
+        startFrame = Time.frameCount;
         running = StartCoroutine(ShowTap(itemType, visibility, delay));
     }
 
     public void StopTap()
     {
-        StopHand();
+        StopEarlierHint();
+    }
+
+    /// <summary>
+    /// A stop belongs to a hint shown before it: one started in this frame, as the next event
+    /// starts while the last one ends, stays.
+    /// </summary>
+    private void StopEarlierHint()
+    {
+        if (startFrame < Time.frameCount)
+        {
+            StopHand();
+        }
     }
 
     private void StopHand()

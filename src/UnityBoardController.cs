@@ -96,7 +96,7 @@ public class UnityBoardController : MonoBehaviour
         }
         else if (BoardIsVisible() && Time.time >= nextStatusRefresh)
         {
-            RefreshOpenButton(now);
+            RefreshStatusBar();
             RefreshChestViews(now);
         }
     }
@@ -193,7 +193,7 @@ public class UnityBoardController : MonoBehaviour
             views[x, y] = null;
         }
 
-        if (item == null || cellParent == null)
+        if (item == null)
         {
             return;
         }
@@ -289,13 +289,17 @@ public class UnityBoardController : MonoBehaviour
     }
 
     /// <summary>
-    /// A tap acts on the cell's item by its kind and selects it; hidden and partially visible
-    /// items do nothing.
+    /// A tap acts on the cell's item by its kind and selects it; a tap on an empty cell selects
+    /// nothing, and hidden and partially visible items do nothing.
     /// </summary>
     private void ActOnCell(Coordinate coordinate)
     {
         var board = GetCurrentMergeBoard();
         var item = board.GetItemAtPosition(coordinate);
+        if (item == null && BoardIsVisible())
+        {
+            Select(Coordinate.Invalid);
+        }
         if (!BoardIsVisible() || item == null || item.GetVisibility() != ItemVisibility.Visible)
         {
             return;
@@ -416,11 +420,7 @@ public class UnityBoardController : MonoBehaviour
 
     private void RefreshStatusBar()
     {
-        if (statusTitle == null)
-        {
-            return;
-        }
-
+        nextStatusRefresh = Time.time + 1f;
         long now = Timer.GetCurrentTimeInUnixMilliseconds();
         var item = SelectedItem();
         sellButton.SetActive(false);
@@ -489,14 +489,8 @@ public class UnityBoardController : MonoBehaviour
     /// </summary>
     private void RefreshOpenButton(long now)
     {
-        nextStatusRefresh = Time.time + 1f;
         var item = SelectedItem();
         bool canOpen = item != null && item.GetVisibility() == ItemVisibility.Visible && (item.IsInsideBubble() || (item.IsChest() && item.IsOpening(now)));
-        if (openButton == null)
-        {
-            return;
-        }
-
         openButton.SetActive(canOpen);
         if (canOpen)
         {
