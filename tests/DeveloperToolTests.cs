@@ -1,10 +1,11 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class DeveloperToolTests
 {
     [Fact]
-    public void AnInstantSimulationPlaysTheBoardForward()
+    public void ASimulationPlaysTheBoardForwardUntilItIsStopped()
     {
         var game = TestGame.Start();
         var autoPlayer = Object.FindObjectOfType<AutoPlayer>();
@@ -18,10 +19,29 @@ public class DeveloperToolTests
             game.Execute("tap StartSimulationButton");
             Assert.True(log.Has("SIM TICK"));
             Assert.True(log.Has("Merge result: MergeHappens"));
+            game.Execute("tap StopSimulationButton");
+            int ticks = log.lines.Count(l => l.text.Contains("SIM TICK"));
+            game.Execute("wait 1");
+            Assert.Equal(ticks, log.lines.Count(l => l.text.Contains("SIM TICK")));
         }
 
         Assert.NotEqual(before, PlayerDataManager.SaveGarageMergeBoard());
         Assert.True(PlayerDataManager.wallet.GetAmountOfExperience() > experience);
+    }
+
+    [Fact]
+    public void TheTesterScenesSaveAndLoadAndPlayADebrisGroupToItsEnd()
+    {
+        var game = TestGame.Load("SerializationPerformanceTester");
+        game.Execute("tap Test");
+        Assert.Contains("Load took", TestGame.Screen());
+        Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Application.persistentDataPath, "mergeboard_garage.json")));
+
+        game = TestGame.Load("DebrisAnimationTester");
+        game.Execute("tap PlayNormally");
+        game.Execute("wait 4");
+        Assert.Contains("DrivewayRemoveTrash1_Mess: spine skin default [0:Removed]", TestGame.Screen());
+        Assert.Contains("DrivewayRemoveTrash1_Cleared: spine skin default [0:Standing]", TestGame.Screen());
     }
 
     [Fact]

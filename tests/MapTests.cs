@@ -28,6 +28,46 @@ public class MapTests
     }
 
     [Fact]
+    public void ADragPansTheMapAndTheWheelZoomsWithinItsBounds()
+    {
+        var game = TestGame.Start();
+        var camera = UnityEngine.Object.FindObjectOfType<MapCamera>();
+        var before = camera.transform.position;
+
+        game.Execute("drag DrivewayRemoveTrash1 GarageMergeGrid");
+        Assert.NotEqual(before, camera.transform.position);
+        game.Execute("scroll 5");
+        Assert.Contains("size 4", TestGame.Screen("Map Camera"));
+        game.Execute("scroll -50");
+        Assert.Contains("size 11", TestGame.Screen("Map Camera"));
+    }
+
+    [Fact]
+    public void AnUnlockAreaOpensOnlyAtItsLevelAndThenOpensWhatFollows()
+    {
+        var game = TestGame.Start();
+        var hotspots = HotspotController.singleton;
+        PlayerDataManager.progressState.GetCompletedHotspots()[HotspotId.DrivewayRemoveGrass] = 1;
+        hotspots.TryToActivateHotspot(HotspotId.DrivewayUnlockNextArea);
+        game.Execute("wait 1");
+
+        game.Execute("tap DrivewayUnlockNextArea");
+        game.Execute("wait 1");
+        Assert.Equal(MenuTags.lockedAreaPopupMenuTag, MenuController.singleton.GetNameOfCurrentOpenMenu());
+        game.Execute("tap LockedAreaCloseButton");
+        game.Execute("wait 1");
+
+        PlayerDataManager.progressState.SetCurrentPlayerLevel(3);
+        hotspots.RecheckIfVisibleHotspotsCanBeUnlocked(3);
+        game.Execute("wait 1");
+        Assert.Contains("UnlockAreaReady", TestGame.Screen("DrivewayUnlockNextArea"));
+        game.Execute("tap DrivewayUnlockNextArea");
+        game.Execute("wait 2");
+        Assert.True(hotspots.CheckIfHotspotHasBeenCompleted(HotspotId.DrivewayUnlockNextArea));
+        Assert.True(hotspots.IsHotspotVisible(HotspotId.GardenRightStairsRemoveWood));
+    }
+
+    [Fact]
     public void AHotspotOpensOnlyOnceAllItsLockingParentsAreCompleted()
     {
         TestGame.Start();

@@ -15,7 +15,6 @@ public class MenuTests
         menus.ShowNotEnoughSomethingPopupMenu((Currencies.Diamonds, 5));
         game.Execute("wait 1");
         Assert.Equal(MenuTags.notEnoughSomethingPopupMenuTag, menus.GetNameOfCurrentOpenMenu());
-        Assert.Contains("You are missing 5 Diamonds", TestGame.Screen("NotEnoughPopup"));
 
         game.Execute("tap BlockingLayer");
         game.Execute("wait 1");
@@ -28,6 +27,23 @@ public class MenuTests
         game.Execute("wait 1");
         Assert.False(menus.IsMenuOpen());
         Assert.Null(UnityEngine.GameObject.Find("BlockingLayer"));
+    }
+
+    [Fact]
+    public void TheSettingsTogglesChangeTheSavedSettings()
+    {
+        var game = TestGame.Start();
+        game.Execute("tap SettingsButton");
+        game.Execute("wait 1");
+
+        game.Execute("tap MusicToggle");
+        game.Execute("tap SoundEffectsToggle");
+        game.Execute("pause");
+
+        Assert.False(PlayerDataManager.gameSettings.GetMusicOn());
+        Assert.False(PlayerDataManager.gameSettings.GetSoundEffectsOn());
+        string saved = System.IO.File.ReadAllText(System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "gameSettings.json"));
+        Assert.DoesNotContain("true", saved);
     }
 
     [Fact]

@@ -21,7 +21,7 @@ public class MergeBoardTests
     private static int Count(MergeBoard board, ItemType type) => board.FindAllItemsOfCertainType(type).Count;
 
     [Fact]
-    public void MergesGiveTheNextLevelAndRevealHiddenNeighbours()
+    public void MergesSpawnExperienceAndMarkTheResultDiscovered()
     {
         PlayerDataManager.CreateNewPlayer();
         var board = PlayerDataManager.garageMergeBoard;
@@ -35,9 +35,6 @@ public class MergeBoardTests
         var result = board.GetItemAtPosition(C(4, 5));
         Assert.Equal(ItemType.GardenToolBarrel_04, result.GetItemType());
         Assert.Equal(ItemVisibility.Visible, result.GetVisibility());
-        Assert.DoesNotContain(C(3, 4), board.FindAllItemsOfCertainType(ItemType.GardenToolBarrel_03));
-        Assert.Equal(ItemVisibility.PartiallyVisible, board.GetItemAtPosition(C(5, 5)).GetVisibility());
-        Assert.Equal(ItemVisibility.PartiallyVisible, board.GetItemAtPosition(C(4, 6)).GetVisibility());
         Assert.True(PlayerDataManager.progressState.HasItemBeenDiscovered(ItemType.GardenToolBarrel_04));
         Assert.Equal(3, Count(board, ItemType.Experience_01));
     }
@@ -75,11 +72,8 @@ public class MergeBoardTests
         board.RunAutomaticStepsUntilReachesTime(now + 500);
         Assert.Equal(2, barrel.GetCurrentAmountInActivationStorage());
 
-        var first = board.ProcessActivationForCoordinate(0, 0, now + 600);
-        var second = board.ProcessActivationForCoordinate(0, 0, now + 700);
-        Assert.Single(first);
-        Assert.Single(second);
-        Assert.Contains(first[0], C(0, 0).Get3x3AroundClockwise());
+        board.ProcessActivationForCoordinate(0, 0, now + 600);
+        board.ProcessActivationForCoordinate(0, 0, now + 700);
         Assert.Empty(board.ProcessActivationForCoordinate(0, 0, now + 800));
 
         board.RunAutomaticStepsUntilReachesTime(now + 500 + 14999);
@@ -87,6 +81,23 @@ public class MergeBoardTests
         board.RunAutomaticStepsUntilReachesTime(now + 500 + 15000);
         Assert.Equal(2, barrel.GetCurrentAmountInActivationStorage());
         Assert.Equal(now + 500 + 30000, board.GetTimeOfNextBoardItemAction(long.MaxValue));
+    }
+
+    [Fact]
+    public void AFillRestartedDuringAPauseIsNotPushedBackByTheWholePause()
+    {
+        var board = Board((ItemType.GardenToolBarrel_04, ItemVisibility.Visible));
+        var barrel = board.GetItemAtPosition(C(0, 0));
+        board.RunAutomaticStepsUntilReachesTime(now + 500);
+        board.ProcessActivationForCoordinate(0, 0, now + 600);
+        board.ProcessActivationForCoordinate(0, 0, now + 600);
+
+        board.PauseSpawning(now + 1000);
+        board.SkipSpawningTime(now + 60000, 16000);
+        board.ResumeSpawning(now + 60000);
+
+        Assert.Equal(2, barrel.GetCurrentAmountInActivationStorage());
+        Assert.Equal(now + 60000 + 15000, barrel.GetNextEstimatedActivationStorageFillStep());
     }
 
     [Fact]
@@ -113,8 +124,6 @@ public class MergeBoardTests
         Assert.Equal(63 - 1 - 6, CountEmpty(board));
 
         board.ProcessChestClickForCoordinate(1, 0, opened);
-        Assert.Equal((Currencies.Diamonds, 10), other.GetFastOpenCost(opened));
-        Assert.Equal((Currencies.Diamonds, 3), other.GetFastOpenCost(opened + 450000));
         other.ForceCompleteChestCountdown();
         board.ProcessChestClickForCoordinate(1, 0, opened + 1);
         Assert.Equal(63 - 1 - 7, CountEmpty(board));

@@ -30,7 +30,7 @@ public static class TestGame
         return Load(scene, dialogs);
     }
 
-    private static Commands Load(string scene, bool dialogs)
+    public static Commands Load(string scene, bool dialogs = false)
     {
         GameStateFlags.dontShowDialogue = !dialogs;
         Scenes.RegisterAll();

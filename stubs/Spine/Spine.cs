@@ -1,6 +1,6 @@
 // Stand-in for the Spine runtime (Spine): skeletons read from placeholder skeleton data (bones,
 // slots, skins, animations with durations and events) and an AnimationState that plays tracks over
-// frames and raises Start, Interrupt, End, Complete and Event as Spine does. There is no art.
+// frames and raises End, Complete and Event as Spine does. There is no art.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -227,7 +227,6 @@ namespace Spine
 
     public class TrackEntry
     {
-        internal float lastTime;
         internal bool completedOnce;
 
         public Animation Animation { get; internal set; }
@@ -247,8 +246,6 @@ namespace Spine
         private readonly List<TrackEntry> tracks = new List<TrackEntry>();
         private readonly Dictionary<int, string> heldPoses = new Dictionary<int, string>();
 
-        public event TrackEntryDelegate Start;
-        public event TrackEntryDelegate Interrupt;
         public event TrackEntryDelegate End;
         public event TrackEntryDelegate Complete;
         public event TrackEntryEventDelegate Event;
@@ -293,10 +290,8 @@ namespace Spine
             tracks[trackIndex] = entry;
             if (previous != null)
             {
-                Interrupt?.Invoke(previous);
                 End?.Invoke(previous);
             }
-            Start?.Invoke(entry);
             return entry;
         }
 

@@ -28,7 +28,6 @@ namespace Spine.Unity
     [AttributeUsage(AttributeTargets.Field)]
     public abstract class SpineAttributeBase : PropertyAttribute
     {
-        public string dataField = "";
     }
 
     public class SpineSlot : SpineAttributeBase

@@ -72,7 +72,6 @@ namespace UnityEngine
     public sealed class CreateAssetMenuAttribute : Attribute
     {
         public string menuName { get; set; }
-        public string fileName { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

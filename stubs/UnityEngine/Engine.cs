@@ -419,7 +419,7 @@ namespace UnityEngine
         {
             if (!owner.gameObject.activeInHierarchy)
             {
-                Debug.LogError($"Coroutine couldn't be started because the the game object '{owner.name}' is inactive!");
+                Debug.LogError($"{owner.name} is inactive: no coroutine starts on it");
                 return null;
             }
             var co = new Coroutine(owner, routine);

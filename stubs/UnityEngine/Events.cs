@@ -43,17 +43,9 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
-        private readonly List<UnityAction> listeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) => listeners.Add(call);
-
         public void Invoke()
         {
             InvokePersistentCalls();
-            foreach (var listener in listeners.ToArray())
-            {
-                listener();
-            }
         }
     }
 }

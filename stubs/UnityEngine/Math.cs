@@ -56,7 +56,6 @@ namespace UnityEngine
         public static Vector3 one => new Vector3(1, 1, 1);
 
         public float sqrMagnitude => x * x + y * y + z * z;
-        public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {

@@ -37,7 +37,7 @@ namespace UnityEngine.SceneManagement
         {
             if (!builders.ContainsKey(sceneName))
             {
-                Debug.LogError($"Scene '{sceneName}' couldn't be loaded because it has not been added to the build settings");
+                Debug.LogError($"No scene named {sceneName} is registered");
                 return;
             }
             pendingScene = sceneName;

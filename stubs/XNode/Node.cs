@@ -124,11 +124,9 @@ namespace XNode
 
         public virtual object GetValue(NodePort port)
         {
-            Debug.LogWarning("No GetValue(NodePort port) override defined for " + GetType());
+            Debug.LogWarning(GetType() + " gives no value for its ports");
             return null;
         }
-
-        public IEnumerable<NodePort> Ports => ports.Values;
 
         /// <summary>
         /// Makes a static port for each [Input]/[Output] field and, for a dynamic port list, one
@@ -197,16 +195,7 @@ namespace XNode
 
         private NodePort AddDynamicPort(Type type, IO direction, string fieldName)
         {
-            if (fieldName == null)
-            {
-                int i = 0;
-                while (ports.ContainsKey("dynamicInput_" + i))
-                {
-                    i++;
-                }
-                fieldName = "dynamicInput_" + i;
-            }
-            else if (ports.ContainsKey(fieldName))
+            if (ports.ContainsKey(fieldName))
             {
                 Debug.LogWarning("Port '" + fieldName + "' already exists in " + name);
                 return ports[fieldName];
