@@ -398,7 +398,7 @@ public class DialogueRunner : MonoBehaviour
     {
         fullscreenClickBlocker.SetAction(null);
         fullscreenClickBlocker.gameObject.SetActive(false);
-        if (dialogState != DialogState.Hidden && UnityBoardController.singleton != null && UnityBoardController.singleton.BoardIsVisible())
+        if (dialogState != DialogState.Hidden && BoardShown())
         {
             AudioPlayback.singleton?.GoToMergeBoardSnapshot();
         }
@@ -410,11 +410,15 @@ public class DialogueRunner : MonoBehaviour
         AllowWorldInputIfFree();
     }
 
+    private static bool BoardShown()
+    {
+        return UnityBoardController.singleton != null && UnityBoardController.singleton.BoardIsVisible();
+    }
+
     private static void AllowWorldInputIfFree()
     {
-        bool boardShown = UnityBoardController.singleton != null && UnityBoardController.singleton.BoardIsVisible();
         bool menuOpen = MenuController.singleton != null && MenuController.singleton.IsMenuOpen();
-        if (!boardShown && !menuOpen)
+        if (!BoardShown() && !menuOpen)
         {
             MapCamera.singleton?.AllowInput();
         }
