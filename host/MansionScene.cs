@@ -33,8 +33,9 @@ public static partial class MansionScene
         Pools.Build();
         BuildHud(titleBar, menuController, boardController);
         BuildBoard(boardController, hand);
-        BuildDialogs(dialogueRunner);
         Menus.Build(menuController);
+        // Over the menus: a dialog shown over a popup takes the presses.
+        BuildDialogs(dialogueRunner);
         BuildDeveloperTools(managers.transform, menuController);
 
         audio.transform.SetAsLastSibling();

@@ -13,6 +13,9 @@ public class DemoMenuSection : MonoBehaviour, IMenuSection
     public SpineHandler backButton;
     public GameObject   topicText;
 
+    // Set while a played (not fast-tracked) show or hide runs; only its end ends the transition.
+    private bool transitionPlaying;
+
     public string GetMenuTag()
     {
         return MenuTags.demoMenuTag;
@@ -26,8 +29,9 @@ public class DemoMenuSection : MonoBehaviour, IMenuSection
 
     private void AnimationCompleteEvent(Spine.TrackEntry trackEntry)
     {
-        if (trackEntry.Animation.Name == "TransitionIn" || trackEntry.Animation.Name == "TransitionOut")
+        if (transitionPlaying && (trackEntry.Animation.Name == "TransitionIn" || trackEntry.Animation.Name == "TransitionOut"))
         {
+            transitionPlaying = false;
             MenuController.MenuTransitionCompleted();
         }
     }
@@ -50,6 +54,7 @@ public class DemoMenuSection : MonoBehaviour, IMenuSection
         else
         {
             bgSpine.PlayAnimationOnce("TransitionIn");
+            transitionPlaying = true;
             backButton.gameObject.SetActive(true);
             topicText.gameObject.SetActive(true);
         }
@@ -68,6 +73,7 @@ public class DemoMenuSection : MonoBehaviour, IMenuSection
         else
         {
             bgSpine.PlayAnimationOnce("TransitionOut");
+            transitionPlaying = true;
             backButton.gameObject.SetActive(false);
             topicText.gameObject.SetActive(false);
         }

@@ -16,6 +16,9 @@ public class GenericPopupMenuSection : MonoBehaviour, IMenuSection
     private static readonly string showAnimationName = "GenericPopupAppear";
     private static readonly string hideAnimationName = "GenericPopupDisappear";
 
+    // Set while a played (not fast-tracked) show or hide runs; only its end ends the transition.
+    private bool transitionPlaying;
+
     public string GetMenuTag()
     {
         return MenuTags.genericPopupMenuTag;
@@ -29,8 +32,9 @@ public class GenericPopupMenuSection : MonoBehaviour, IMenuSection
 
     private void AnimationCompleteEvent(Spine.TrackEntry trackEntry)
     {
-        if (trackEntry.Animation.Name == showAnimationName || trackEntry.Animation.Name == hideAnimationName)
+        if (transitionPlaying && (trackEntry.Animation.Name == showAnimationName || trackEntry.Animation.Name == hideAnimationName))
         {
+            transitionPlaying = false;
             MenuController.MenuTransitionCompleted();
         }
     }
@@ -52,6 +56,7 @@ public class GenericPopupMenuSection : MonoBehaviour, IMenuSection
         else
         {
             bgSpine.PlayAnimationOnce(showAnimationName);
+            transitionPlaying = true;
             backButton.gameObject.SetActive(true);
             topicText.gameObject.SetActive(true);
         }
@@ -70,6 +75,7 @@ public class GenericPopupMenuSection : MonoBehaviour, IMenuSection
         else
         {
             bgSpine.PlayAnimationOnce(hideAnimationName);
+            transitionPlaying = true;
             backButton.gameObject.SetActive(false);
             topicText.gameObject.SetActive(false);
         }

@@ -62,4 +62,23 @@ public class DialogueTests
         Assert.Equal(DirectorGroupState.Ended, DirectorEventGroups.groups[DCGroupId.MansionShowAndMoveToGarage].state);
         Assert.False(DialogueRunner.singleton.IsWorldInputBlocked());
     }
+
+    [Fact]
+    public void ADialogOverAPopupTakesThePressesAndThePopupStaysOpen()
+    {
+        var game = TestGame.Start();
+        HotspotController.singleton.TryToActivateHotspot(HotspotId.DrivewayRemoveTrash1);
+        game.Execute("wait 0.5");
+        game.Execute("tap DrivewayRemoveTrash1");
+        game.Execute("wait 1");
+
+        GameStateFlags.dontShowDialogue = false;
+        DialogueRunner.singleton.StartPlaybackOf(TutorialStep.FirstMergeGoalMenuOpen, 0);
+        game.Execute("wait 1");
+        game.Execute("tap SkipButton");
+        game.Execute("wait 1");
+
+        Assert.True(DialogueRunner.singleton.IsDialogCompleted());
+        Assert.Equal(MenuTags.mergeGoalsPopupMenuTag, MenuController.singleton.GetNameOfCurrentOpenMenu());
+    }
 }

@@ -30,6 +30,23 @@ public class MenuTests
     }
 
     [Fact]
+    public void ACloseTapWhileThePopupStillAppearsIsRefused()
+    {
+        PlayerDataManager.CreateNewPlayer();
+        var game = TestGame.Load("NotEnoughTestScene", settle: false);
+        using var logs = new LogCapture();
+
+        game.Execute("tap NotEnoughCloseButton");
+        Assert.True(logs.Has("NotEnoughSomethingSection received click before transition was completed!"));
+        game.Execute("wait 1.5");
+        Assert.Equal(MenuTags.notEnoughSomethingPopupMenuTag, MenuController.singleton.GetNameOfCurrentOpenMenu());
+
+        game.Execute("tap ShopButton");
+        game.Execute("wait 1");
+        Assert.False(MenuController.singleton.IsMenuOpen());
+    }
+
+    [Fact]
     public void TheSettingsTogglesChangeTheSavedSettings()
     {
         var game = TestGame.Start();

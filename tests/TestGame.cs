@@ -30,7 +30,10 @@ public static class TestGame
         return Load(scene, dialogs);
     }
 
-    public static Commands Load(string scene, bool dialogs = false)
+    /// <summary>
+    /// Loads the scene and runs its first frame, then, when settle, a second and a half more.
+    /// </summary>
+    public static Commands Load(string scene, bool dialogs = false, bool settle = true)
     {
         GameStateFlags.dontShowDialogue = !dialogs;
         Scenes.RegisterAll();
@@ -49,7 +52,10 @@ public static class TestGame
         var commands = new Commands(() => Engine.RunFrame(Program.FrameTime));
         SceneManager.LoadScene(scene);
         commands.RunFrame();
-        commands.Execute("wait 1.5");
+        if (settle)
+        {
+            commands.Execute("wait 1.5");
+        }
         return commands;
     }
 
