@@ -398,13 +398,16 @@ public class DialogueRunner : MonoBehaviour
     {
         fullscreenClickBlocker.SetAction(null);
         fullscreenClickBlocker.gameObject.SetActive(false);
-        if (dialogState != DialogState.Hidden && BoardShown())
+        if (dialogState != DialogState.Hidden)
         {
-            AudioPlayback.singleton?.GoToMergeBoardSnapshot();
-        }
-        else if (dialogState != DialogState.Hidden)
-        {
-            AudioPlayback.singleton?.GoBackFromDialogueSnapshot();
+            if (BoardShown())
+            {
+                AudioPlayback.singleton?.GoToMergeBoardSnapshot();
+            }
+            else
+            {
+                AudioPlayback.singleton?.GoBackFromDialogueSnapshot();
+            }
         }
         dialogState = DialogState.Hidden;
         AllowWorldInputIfFree();
