@@ -39,8 +39,9 @@ public class StartTests
         finally
         {
             Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", testFolder);
-            UnityEngine.Object.Destroy(GameObject.Find("SceneLoader"));
-            UnityEngine.Object.Destroy(GameObject.Find("FPSCounter"));
+            // At once: a deferred destroy leaves the loader's repeating invoke one more frame.
+            Engine.DestroyImmediate(GameObject.Find("SceneLoader"));
+            Engine.DestroyImmediate(GameObject.Find("FPSCounter"));
             typeof(SceneManager).GetField("activeSceneChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
     }
