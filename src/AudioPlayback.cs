@@ -252,7 +252,8 @@ public class AudioPlayback : MonoBehaviour
                     continue;
                 }
 
-                tagsToMixer.Add(entry.audioTag, audioSources[j].outputAudioMixerGroup.audioMixer);
+                // Like the clip table, keeps the first mixer of a duplicated tag.
+                tagsToMixer.TryAdd(entry.audioTag, audioSources[j].outputAudioMixerGroup.audioMixer);
             }
         }
     }

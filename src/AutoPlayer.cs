@@ -60,6 +60,7 @@ public class AutoPlayer : MonoBehaviour
 	private StringBuilder strb = new StringBuilder();
 	private DebugManager debugManager;
 	private readonly List<SimulationBoardState> boardStates = new List<SimulationBoardState>();
+	private Dictionary<long, ItemType> sinks;
 
 	public long SimulationStartTimestamp { get; private set; }
 	public int PlayerLevel { get; private set; }
@@ -88,6 +89,7 @@ public class AutoPlayer : MonoBehaviour
 		// is taken before any time jumps.
 		this.SimulationStartTimestamp = Timer.GetCurrentTimeInUnixMilliseconds();
 		boardStates.Clear();
+		sinks = new Dictionary<long, ItemType>(SimulationItemSinks.GetSinks());
 
 		DirectorEventGroups.CompleteAllEventGroupsForDebugging();
 		boardController = UnityBoardController.singleton;
@@ -131,7 +133,7 @@ public class AutoPlayer : MonoBehaviour
 				var current = TimeSpan.FromMilliseconds(Timer.GetCurrentTimeInUnixMilliseconds());
 				var start = TimeSpan.FromMilliseconds(SimulationStartTimestamp);
 				var diff = current - start;
-				Debug.Log($"Board is full after {i} actions. Took {diff.TotalSeconds} seconds of gameplay.");
+				Debug.Log($"Board is full after {i + 1} actions. Took {diff.TotalSeconds} seconds of gameplay.");
 				break;
 			}
 		}
@@ -487,9 +489,9 @@ public class AutoPlayer : MonoBehaviour
 					SimDebug("Found activable item, but no space to spawn it.");
 					//NoEmptySlotFoundForActivation. looking for valid place to move the item instead
 					var anyValidSlots = placementModel.GetActivationPlacementPositionsInPriorityOrder(activableItem, mergeBoard.IsValidCoordinate, mergeBoard.GetBoardSize);
-					// Random.Range with int bounds excludes the upper bound, so the last slot is
-					// never chosen; an empty list throws here.
-					Coordinate randomSpawneableSlot = anyValidSlots[Random.Range(0, anyValidSlots.Count - 1)];
+					// Random.Range with int bounds excludes the upper bound, so any slot can be
+					// chosen; an empty list throws here.
+					Coordinate randomSpawneableSlot = anyValidSlots[Random.Range(0, anyValidSlots.Count)];
 					var firstEmptySlot = mergeBoard.FindFirstEmptySlot();
 					if (firstEmptySlot != Coordinate.Invalid)
 					{
@@ -533,7 +535,12 @@ public class AutoPlayer : MonoBehaviour
 					SimDebug("Found spawner item, but no space for it to spawn to.");
 					//NoEmptySlotFoundForSpawn. looking for valid place to move the item instead
 					var anyValidSlots = placementModel.GetSpawnPositionsInPriorityOrder(spawnableItem, mergeBoard.IsValidCoordinate).Where(c => mergeBoard.GetItemAtPosition(c).GetVisibility() == ItemVisibility.Visible).ToList();
-					var randomSpawneableSlot = anyValidSlots[Random.Range(0, anyValidSlots.Count - 1)];
+					// With no visible neighbour to move away, the next spawner is tried instead.
+					if (anyValidSlots.Count == 0)
+					{
+						continue;
+					}
+					var randomSpawneableSlot = anyValidSlots[Random.Range(0, anyValidSlots.Count)];
 					var firstEmptySlot = mergeBoard.FindFirstEmptySlot();
 					if (firstEmptySlot != Coordinate.Invalid)
 					{
@@ -626,7 +633,7 @@ public class AutoPlayer : MonoBehaviour
 
 	private void CheckAndRemoveSinkItems(long currentTimestamp)
 	{
-		var sinkObj = SimulationItemSinks.GetSinks();
+		var sinkObj = sinks;
 		var current = TimeSpan.FromMilliseconds(currentTimestamp);
 		var start = TimeSpan.FromMilliseconds(SimulationStartTimestamp);
 		var diff = (current - start);
@@ -649,7 +656,7 @@ public class AutoPlayer : MonoBehaviour
 		foreach (var key in removalKeys)
 		{
 			// Removal happens after the loop because the dictionary cannot change while it is
-			// enumerated; the shared static table is changed for later runs too.
+			// enumerated; only this run's copy of the shared table is changed.
 			sinkObj.Remove(key);
 		}
 	}

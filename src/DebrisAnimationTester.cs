@@ -24,7 +24,11 @@ public class DebrisAnimationTester : MonoBehaviour
 
 	private void DoInverseFor(DebrisItem debrisItem)
 	{
-		DebrisActions.DoAction(DebrisActionHelper.inverses[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
+		// An item with no target is skipped, as the group coroutine skips it.
+		if (debrisItem.target)
+		{
+			DebrisActions.DoAction(DebrisActionHelper.inverses[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
+		}
 	}
 
 	public void PlayNormally()
@@ -38,7 +42,10 @@ public class DebrisAnimationTester : MonoBehaviour
 		{
 			DebrisItem debrisItem = debrisDefinition.debrisItems[i];
 
-			DebrisActions.DoAction(DebrisActionHelper.instants[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
+			if (debrisItem.target)
+			{
+				DebrisActions.DoAction(DebrisActionHelper.instants[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
+			}
 		}
 	}
 }

@@ -84,6 +84,9 @@ public class HotspotMapIdentifier : MonoBehaviour
     {
         iconBackground.HandleManualEvent("AppearPointer");
         iconForeground.HandleManualEvent("UnlockAreaAppear", "UnlockArea");
+
+        // Reset so the next AreaCanBeUnlocked call plays its animation again after a re-setup.
+        canBeUnlocked = false;
     }
 
     [ContextMenu("Play: Can be completed")]

@@ -19,7 +19,7 @@ public class MenuController : MonoBehaviour
 
     /// <summary>
     /// The stack is static, so it outlives this instance, while the other fields are reset when the
-    /// component is created again.
+    /// component is created again; Start drops what an earlier scene left on it.
     /// </summary>
     static Stack<IMenuSection>      menuStack = new Stack<IMenuSection>();
     private HotspotId               currentlyShownHotspotId;
@@ -46,6 +46,14 @@ public class MenuController : MonoBehaviour
         // Set before the test-scene branches below, because the menu sections reach this
         // controller through singleton.
         singleton = this;
+
+        // Popups left open by the scene before went with it: their entries go, and the hotspot
+        // clicks they blocked come back.
+        if (menuStack.Count > 0)
+        {
+            menuStack.Clear();
+            HotspotClickable.EnableHotspotClicks();
+        }
 
         FindAllMenuSections();
 

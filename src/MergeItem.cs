@@ -1017,8 +1017,12 @@ public class MergeItem
         ActualTimeMultiplierSetter(multiplier, timestamp);
     }
 
+    /// <summary>
+    /// Banks the boosted time up to timestamp; the start time of 0 then means no boost is running.
+    /// </summary>
     public void ResetTimeMultiplier(long timestamp)
     {
+        ApplyTimeBoostToRelativeTimes(timestamp);
         ActualTimeMultiplierSetter(1.0f, 0);
     }
 

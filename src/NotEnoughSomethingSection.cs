@@ -58,8 +58,8 @@ public class NotEnoughSomethingSection : MonoBehaviour, IMenuSection
     /// </summary>
     public void ShowMenu(bool showImmediately)
     {
-        // The description stays inactive here and is enabled only once "Appear" ends; with "Show"
-        // no "Appear" end arrives, so it stays hidden.
+        // With "Appear" the description is enabled once the animation ends; "Show" has no such
+        // end, so it is enabled at once.
         genericPopup.gameObject.SetActive(true);
         titleText.gameObject.SetActive(true);
         safeZone.SetActive(true);
@@ -75,6 +75,7 @@ public class NotEnoughSomethingSection : MonoBehaviour, IMenuSection
         if (showImmediately)
         {
             genericPopup.HandleManualEvent("Show");
+            descriptionText.gameObject.SetActive(true);
         }
         else
         {

@@ -36,15 +36,15 @@ public class PlayerManager : MonoBehaviour
   }
 
   /// <summary>
-  /// Returns the level of the last entry whose xpNeeded is strictly below xp, or -1 if none; with
-  /// entries 0 and 100, xp 100 gives the first level.
+  /// Returns the level of the last entry whose xpNeeded xp has reached, or -1 if none; with
+  /// entries 0 and 100, xp 100 gives the second level.
   /// </summary>
   private int GetLevelWithXp(int xp)
   {
     var levelToReturn = -1;
     for (var x = 0; x < xpToLevelMap.playerLevels.Length; x++)
     {
-      if (xp > xpToLevelMap.playerLevels[x].xpNeeded)
+      if (xp >= xpToLevelMap.playerLevels[x].xpNeeded)
       {
         levelToReturn = xpToLevelMap.playerLevels[x].playerLevel;
       }

@@ -51,7 +51,8 @@ public class StorageContainer
 			return 0;
 		}
 
-		if (maxLimit == currentAmount)
+		// A store merged above its limit takes nothing until it is below it again.
+		if (maxLimit <= currentAmount)
 		{
 			return 0;
 		}

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class AudioTests
@@ -47,6 +48,24 @@ public class AudioTests
             Assert.Equal(
                 "Audio: play one shot SfxMergeBox01\nAudio: play one shot SfxMergeBoxMulti01\nAudio: play one shot SfxMergeBoxMulti02\n",
                 output.Text.Replace("\r", ""));
+        }
+    }
+
+    [Fact]
+    public void ATagThatTwoCollectionsDeclareKeepsTheFirstAndTheAudioStillStarts()
+    {
+        var game = TestGame.Start("JukeboxScene");
+        var root = AudioPart.Build();
+        var music = root.transform.Find("Music").gameObject;
+        var again = Object.Instantiate(music, root.transform);
+        again.GetComponent<AudioSource>().outputAudioMixerGroup = music.GetComponent<AudioSource>().outputAudioMixerGroup;
+        game.RunFrame();
+
+        Assert.Same(root.GetComponent<AudioPlayback>(), AudioPlayback.singleton);
+        using (var output = new ConsoleCapture())
+        {
+            AudioPlayback.singleton.GoToMergeBoardSnapshot();
+            Assert.Contains("snapshot MergeScreen", output.Text);
         }
     }
 }

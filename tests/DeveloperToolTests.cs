@@ -30,6 +30,25 @@ public class DeveloperToolTests
     }
 
     [Fact]
+    public void ASpawnerBoxedInByHiddenItemsLeavesTheSimulationRunning()
+    {
+        var hidden = (ItemType.Vase_01, ItemVisibility.Hidden);
+        var flower = (ItemType.Flower_03, ItemVisibility.Visible);
+        var none = (ItemType.None, ItemVisibility.Visible);
+        TestGame.Start(board: TestGame.Board(hidden, hidden, hidden, none, none, none, none, hidden, flower, hidden, none, none, none, none, hidden, hidden, hidden));
+        var autoPlayer = Object.FindObjectOfType<AutoPlayer>();
+        autoPlayer.instantSimulation = true;
+        autoPlayer.actionsToSimulate = 3;
+        autoPlayer.writeToFile = false;
+
+        using (var log = new LogCapture())
+        {
+            autoPlayer.StartSimulation();
+            Assert.Equal(3, log.lines.Count(l => l.text.Contains("SIM TICK")));
+        }
+    }
+
+    [Fact]
     public void TheTesterScenesSaveAndLoadAndPlayADebrisGroupToItsEnd()
     {
         var game = TestGame.Load("SerializationPerformanceTester");

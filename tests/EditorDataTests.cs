@@ -51,7 +51,7 @@ public class EditorDataTests
     }
 
     [Fact]
-    public void ThePlayerLabelShowsTheLevelOfTheLastThresholdPassed()
+    public void ThePlayerLabelShowsTheLevelOfTheLastThresholdReached()
     {
         var map = ScriptableObject.CreateInstance<XpToLevelMapScriptableObject>();
         map.playerLevels = new[]
@@ -67,8 +67,8 @@ public class EditorDataTests
         player.experience = 15;
         Assert.Equal("2", player.playerLevelText.text);
         player.experience = 10;
-        Assert.Equal("1", player.playerLevelText.text);
+        Assert.Equal("2", player.playerLevelText.text);
         player.experience = 0;
-        Assert.Equal("-1", player.playerLevelText.text);
+        Assert.Equal("1", player.playerLevelText.text);
     }
 }

@@ -28,6 +28,22 @@ public class MapTests
     }
 
     [Fact]
+    public void ADebrisItemWithNoTargetIsSkippedAndDoneGoalsStillShowTheirClearedLook()
+    {
+        UnityEngine.SceneManagement.SceneManager.RegisterScene("MansionWithAnUntargetedDebrisItem", () =>
+        {
+            MansionScene.Build();
+            GameObject.Find("Debris_DrivewayRemoveTrash1").GetComponent<DebrisDefinition>().debrisItems.Add(new DebrisItem { action = DebrisAction.RemoveFast });
+        });
+        PlayerDataManager.CreateNewPlayer();
+        PlayerDataManager.progressState.GetCompletedHotspots()[HotspotId.DrivewayRemoveTrash1] = 1;
+
+        TestGame.Load("MansionWithAnUntargetedDebrisItem");
+        Assert.DoesNotContain("DrivewayRemoveTrash1_Mess", TestGame.Screen("Debris_DrivewayRemoveTrash1"));
+        Assert.Contains("DrivewayRemoveTrash1_Cleared:", TestGame.Screen("Debris_DrivewayRemoveTrash1"));
+    }
+
+    [Fact]
     public void ADragPansTheMapAndTheWheelZoomsWithinItsBounds()
     {
         var game = TestGame.Start();
@@ -47,7 +63,8 @@ public class MapTests
     {
         var game = TestGame.Start();
         var hotspots = HotspotController.singleton;
-        PlayerDataManager.progressState.GetCompletedHotspots()[HotspotId.DrivewayRemoveGrass] = 1;
+        var completed = PlayerDataManager.progressState.GetCompletedHotspots();
+        completed[HotspotId.DrivewayRemoveGrass] = 1;
         hotspots.TryToActivateHotspot(HotspotId.DrivewayUnlockNextArea);
         game.Execute("wait 1");
 
@@ -65,6 +82,17 @@ public class MapTests
         game.Execute("wait 2");
         Assert.True(hotspots.CheckIfHotspotHasBeenCompleted(HotspotId.DrivewayUnlockNextArea));
         Assert.True(hotspots.IsHotspotVisible(HotspotId.GardenRightStairsRemoveWood));
+
+        // The unlocked area's marker goes back to the pool, behind one more idle marker, and
+        // serves the second hotspot to open after it.
+        game.Execute("wait 2");
+        completed[HotspotId.GardenRightFountainRemoveWater] = 1;
+        hotspots.TryToActivateHotspot(HotspotId.GardenRightBottomCornerRemoveLeaves);
+        completed[HotspotId.GardenRightBottomCornerRemoveLeaves] = 1;
+        hotspots.TryToActivateHotspot(HotspotId.GardenRightUnlockNextArea2);
+        hotspots.RecheckIfVisibleHotspotsCanBeUnlocked(6);
+        game.Execute("wait 1");
+        Assert.Contains("UnlockAreaReady", TestGame.Screen("GardenRightUnlockNextArea2"));
     }
 
     [Fact]

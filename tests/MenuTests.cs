@@ -30,6 +30,20 @@ public class MenuTests
     }
 
     [Fact]
+    public void ASceneStartedAgainOverAnOpenPopupOpensWithNoPopupAndTheHotspotsTakeTaps()
+    {
+        var game = TestGame.Start();
+        game.Execute("tap SettingsButton");
+        game.Execute("wait 1");
+
+        game = TestGame.Load("Mansion");
+        Assert.False(MenuController.singleton.IsMenuOpen());
+        game.Execute("tap GarageMergeGrid");
+        game.Execute("wait 1");
+        Assert.True(UnityBoardController.singleton.BoardIsVisible());
+    }
+
+    [Fact]
     public void ACloseTapWhileThePopupStillAppearsIsRefused()
     {
         PlayerDataManager.CreateNewPlayer();

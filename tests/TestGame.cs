@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -45,9 +43,7 @@ public static class TestGame
                 directorEvent.state = DirectorEventState.NotRunning;
             }
         }
-        typeof(MenuController).GetField("menuStack", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Stack<IMenuSection>());
         MenuController.isMenuTransitionHappening = false;
-        HotspotClickable.EnableHotspotClicks();
 
         var commands = new Commands(() => Engine.RunFrame(Program.FrameTime));
         SceneManager.LoadScene(scene);
