@@ -33,7 +33,7 @@ public class AndroidStreamingAssetDownloader : MonoBehaviour
     /// </summary>
     static IEnumerator LoadWithWebRequest(string url, System.Action androidCallback)
     {
-        UnityWebRequest www = UnityWebRequest.Get(url);
+        using UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
 
         if (!string.IsNullOrEmpty(www.error))

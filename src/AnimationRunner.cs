@@ -212,14 +212,15 @@ public class AnimationRunner : MonoBehaviour
 
     /// <summary>
     /// Reads track 0 only and does not call Init; the event needs a matching transition from the
-    /// current state.
+    /// current state. The duration is that of the animation played for the target state, which an
+    /// override may rename.
     /// </summary>
     public float GetDurationForEvent(string eventName)
     {
         int trackNumber = 0;
 
         var transition = animationParent.tracks[trackNumber].FindSuitableTransition(playbackMemory[trackNumber], eventName);
-        return this.spineHandler.GetDurationOfAnimation(transition.to);
+        return this.spineHandler.GetDurationOfAnimation(stateToEventOverride.TryGetValue(transition.to, out string animationName) ? animationName : transition.to);
     }
 
     public float GetDurationForAnimation(string animationName)

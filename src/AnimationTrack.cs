@@ -123,7 +123,8 @@ public class AnimationTrack
             }
         }
 
-        if(transitions != null)
+        // Without states the names cannot be looked up; "Track without states" is already reported.
+        if(transitions != null && states != null)
         {
             foreach (var transition in transitions)
             {

@@ -179,6 +179,7 @@ public class AudioPlayback : MonoBehaviour
     private IEnumerator TransitionToMapScreenAfterTwoFrameWait()
     {
         yield return null;
+        yield return null;
 
         FadeToSnapshot(CommonAudioSettings.mapScreenSnapshot, CommonAudioSettings.mergeBoardTransitionTime);
     }

@@ -102,8 +102,8 @@ public class Director : MonoBehaviour
                 else if (group.shouldGroupStartCheck(UnityBoardController.singleton.GetCurrentMergeBoard()))
                 {
                     StartGroupTask(groupKVP.Key, groupKVP.Value);
-                    // The id is added even while a start delay is pending, so later notifications
-                    // also check a group that is still waiting.
+                    // The id is added even while a start delay is pending, so a forced end also
+                    // ends a group that is still waiting.
                     currentEventGroupIds.Add(groupKVP.Key);
                 }
             }
@@ -130,7 +130,11 @@ public class Director : MonoBehaviour
     private IEnumerator StartGroupAfterDelay(DCGroupId groupId, DirectorEventGroup group, float delayInSeconds)
     {
         yield return new WaitForSeconds(delayInSeconds);
-        StartGroup(groupId, group);
+        // A group ended while it waited stays ended.
+        if (group.state == DirectorGroupState.WaitingForStart)
+        {
+            StartGroup(groupId, group);
+        }
     }
 
     private void StartGroup(DCGroupId groupId, DirectorEventGroup group)
@@ -394,10 +398,15 @@ public class Director : MonoBehaviour
 
     public void NotifyDirectorThatSomethingHasChanged()
     {
-        // Group checks can add or remove ids in currentEventGroupIds, so a copy is iterated.
+        // Group checks can add or remove ids in currentEventGroupIds, so a copy is iterated. A group
+        // still waiting out its start delay checks its events once it starts.
         HashSet<DCGroupId> groupIdsCopy = new HashSet<DCGroupId>(currentEventGroupIds);
         foreach (DCGroupId groupId in groupIdsCopy)
         {
+            if (DirectorEventGroups.groups[groupId].state == DirectorGroupState.WaitingForStart)
+            {
+                continue;
+            }
             CheckIfEventsInGroupShouldStart(groupId);
             CheckIfEventsInGroupAreEnding(groupId);
         }

@@ -17,9 +17,11 @@ public static class Extensions
             return posA.y.CompareTo(posB.y);
         });
     }
+    // One generator for all calls, so shuffles made close together do not repeat.
+    private static readonly System.Random rng = new();
+
     public static void Shuffle<T>(this IList<T> list)
     {
-        System.Random rng = new();
         int n = list.Count;
         while (n > 1)
         {

@@ -95,7 +95,7 @@ public class ItemEffectTester : MonoBehaviour {
     }
 
     /// <summary>
-    /// Toggles currentTransformItem, but the target passed below is always Flower_01.
+    /// Toggles currentTransformItem between the seed bag and the flower and turns the item into it.
     /// </summary>
     public void StartTransformOutEffect() {
         if(currentTransformItem == ItemType.SeedBag_04) {
@@ -103,7 +103,7 @@ public class ItemEffectTester : MonoBehaviour {
         } else {
             currentTransformItem = ItemType.SeedBag_04;
         }
-        transformsTest.PlayTransformOut(ItemType.Flower_01, ItemVisibility.Visible);
+        transformsTest.PlayTransformOut(currentTransformItem, ItemVisibility.Visible);
     }
 
     private BoardItemHandler CreateItemForUI(int x, int y, ItemType itemType, Vector2 localPos, ItemVisibility itemVisibility) {

@@ -46,9 +46,8 @@ public class JukeboxControls : MonoBehaviour
             }
 
             x += (width + borderMargin); /* Move next box across */
-            // Wraps only once x is past the screen edge, so the last button in a row can be drawn
-            // partly off screen.
-            if (x > Screen.width)
+            // Wraps once the next button would pass the screen edge.
+            if (x + width > Screen.width)
             { /* If we can't fit any more boxes in, drop to next line */
                 x = xmargin;
                 y += (height + borderMargin);

@@ -127,7 +127,9 @@ public class MapCamera : MonoBehaviour
                     Touch first = Input.GetTouch(0);
                     if (first.phase == TouchPhase.Began)
                     {
+                        // A touch stops the map, so a tap without a drag leaves no momentum.
                         isVelocityPanning = false;
+                        panVelocity = Vector3.zero;
                         lastPanPosition = first.position;
                         panFingerId = first.fingerId;
                         mouseOrTouchStarted = true;
@@ -153,6 +155,9 @@ public class MapCamera : MonoBehaviour
                         Input.GetTouch (0).position,
                         Input.GetTouch (1).position
                     };
+                    // A pinch ends the pan, so the finger left on the screen pans only after a
+                    // new touch.
+                    mouseOrTouchStarted = false;
                     // The first pinch frame only records a baseline, and zooming starts on the
                     // next frame.
                     if (!wasZoomingLastFrame)

@@ -378,7 +378,8 @@ public class MergeGoalsPopupMenuSection : MonoBehaviour, IMenuSection
         // The button does nothing while goals are unmet, although the menu remains open.
         if (canBeCompleted)
         {
-            if(HotspotController.singleton.TryToCompleteHotspot(menuState.hotspotId))
+            bool completed = HotspotController.singleton.TryToCompleteHotspot(menuState.hotspotId);
+            if(completed)
             {
                 HotspotController.singleton.RecheckIfVisibleHotspotsCanBeCompleted();
 
@@ -391,11 +392,14 @@ public class MergeGoalsPopupMenuSection : MonoBehaviour, IMenuSection
             // Pops even when completion fails, so the popup closes in either case.
             MenuController.singleton.PopMenuAndShowPrevious();
 
-            // Fly a currency to titlebar while loot spawns
-            Vector3 worldOrigin = rewardIconParent.transform.position;
-            ItemType itemType = menuState.rewardItem;
-            (Currencies whatCurrency, int howMuch) = ItemDefinitions.Get(itemType).collectableFeatures.collectCalculator.CalculateCollectValue(itemType);
-            TitleBarController.singleton.FlyCurrency(whatCurrency, itemType, worldOrigin, howMuch);
+            // Fly a currency to titlebar while loot spawns, only when the goal was completed
+            if (completed)
+            {
+                Vector3 worldOrigin = rewardIconParent.transform.position;
+                ItemType itemType = menuState.rewardItem;
+                (Currencies whatCurrency, int howMuch) = ItemDefinitions.Get(itemType).collectableFeatures.collectCalculator.CalculateCollectValue(itemType);
+                TitleBarController.singleton.FlyCurrency(whatCurrency, itemType, worldOrigin, howMuch);
+            }
         }
     }
 

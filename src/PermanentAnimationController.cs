@@ -30,9 +30,9 @@ public class PermanentAnimationController : MonoBehaviour
     /// <param name="triggerAnimation">item1: GameObject item2: track name item3: event name item4: playback state</param>
     public void PlayTriggerAnimation((string, string, string, string) triggerAnimation)
     {
-        // Objects are found by name, so names must be unique; the null check covers only a missing
-        // AnimationRunner, not a missing object.
-        var animationRunner = GameObject.Find(triggerAnimation.Item1).GetComponent<AnimationRunner>();
+        // Objects are found by name, so names must be unique; the null check covers a missing or
+        // inactive object as well as a missing AnimationRunner.
+        var animationRunner = GameObject.Find(triggerAnimation.Item1)?.GetComponent<AnimationRunner>();
         if (animationRunner != null)
         {
             animationRunner.HandleManualEvent(triggerAnimation.Item3, triggerAnimation.Item2);
@@ -52,6 +52,11 @@ public class PermanentAnimationController : MonoBehaviour
         foreach(var state in states)
         {
             var obj = GameObject.Find(state.Item1);
+            // An object missing or inactive at start is skipped, and the rest are still replayed.
+            if (obj == null)
+            {
+                continue;
+            }
             var trackNumber = obj.GetComponent<AnimationRunner>().GetTrackNumberWithName(state.Item2);
             // The animation goes straight through SpineHandler, so the runner's playbackMemory is
             // not updated.

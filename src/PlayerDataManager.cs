@@ -54,6 +54,21 @@ public static class PlayerDataManager
             if (loadSuccesful == false)
             {
                 Debug.LogError(errorMessage);
+
+                // A part that is missing or does not load starts anew and the others keep what was
+                // saved, so no later save writes empty parts over good files.
+                CreateNewPlayer();
+                foreach (Action load in new Action[] { LoadGarageMergeBoardFromDisk, LoadWalletFromDisk, LoadProgressStateFromDisk, LoadStatisticsFromDisk, LoadSpawnFactoryStateFromDisk, LoadGameSettingsFromDisk })
+                {
+                    try
+                    {
+                        load();
+                    }
+                    catch (Exception ex)
+                    {
+                        Debug.LogError(ex.ToString());
+                    }
+                }
             }
         }
     }

@@ -87,5 +87,8 @@ public class AnimationTests
             var missing = parent.tracks.SelectMany(t => t.states).Where(s => !s.noAnimation && skeleton.FindAnimation(s.name) == null).Select(s => kind + "/" + s.name);
             Assert.Empty(missing);
         }
+
+        var stateless = AnimationLoader.LoadFromJson("{\"tracks\": [{\"trackName\": \"Default\", \"transitions\": [{\"from\": \"A\", \"to\": \"B\", \"onEvent\": \"Go\"}]}]}");
+        Assert.Contains("Track without states", stateless.Validate());
     }
 }

@@ -44,6 +44,17 @@ public class MapTests
     }
 
     [Fact]
+    public void StoredAnimationsPlayAgainAtStartPassingOverOneWhoseObjectIsGone()
+    {
+        PlayerDataManager.CreateNewPlayer();
+        PlayerDataManager.progressState.UpdateStoredAnimationState("GoneFromTheMap", "Default", "Uncovered");
+        PlayerDataManager.progressState.UpdateStoredAnimationState(GameObjectNames.drivewayStatue, "Default", "Uncovered");
+
+        TestGame.Load("Mansion");
+        Assert.Contains("[0:Uncovered]", TestGame.Screen(GameObjectNames.drivewayStatue));
+    }
+
+    [Fact]
     public void ADragPansTheMapAndTheWheelZoomsWithinItsBounds()
     {
         var game = TestGame.Start();

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -44,6 +46,39 @@ public class StartTests
             Engine.DestroyImmediate(GameObject.Find("FPSCounter"));
             typeof(SceneManager).GetField("activeSceneChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
+    }
+
+    /// <summary>
+    /// The game as a process of its own on a save folder, fed typed commands; what it prints.
+    /// </summary>
+    private static string RunGame(string folder, string commands)
+    {
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Game.dll"))
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        start.Environment["PERSISTENT_DATA_PATH"] = folder;
+        using var game = Process.Start(start);
+        game.StandardInput.Write(commands);
+        game.StandardInput.Close();
+        string output = game.StandardOutput.ReadToEnd();
+        game.WaitForExit();
+        return output;
+    }
+
+    [Fact]
+    public void ASaveFileThatIsGoneStartsThatPartAnewAndTheOthersKeepWhatWasSaved()
+    {
+        string folder = Path.Combine(Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH"), "partial");
+        string wallet = Path.Combine(folder, "wallet.json");
+        RunGame(folder, "wait 1\nquit\n");
+        File.WriteAllText(wallet, Regex.Replace(File.ReadAllText(wallet), "\"coins\":\\d+", "\"coins\":321"));
+        File.Delete(Path.Combine(folder, "mergeboard_garage.json"));
+
+        Assert.Contains("CoinsText: text \"321 Coins\"", RunGame(folder, "wait 3\nscreen CoinsText\nquit\n"));
+        Assert.Contains("\"coins\":321", File.ReadAllText(wallet));
+        Assert.True(File.Exists(Path.Combine(folder, "mergeboard_garage.json")));
     }
 
     [Fact]
