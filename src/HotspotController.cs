@@ -478,8 +478,11 @@ public class HotspotController : MonoBehaviour
     {
         foreach (KeyValuePair <HotspotId, HotspotMarker> hotspotPair in hotspots)
         {
-            // Add throws for any spot that is already visible.
-            visibleHotspots.Add(hotspotPair.Key, 1);
+            // A spot that is already visible is left as it is.
+            if (!visibleHotspots.TryAdd(hotspotPair.Key, 1))
+            {
+                continue;
+            }
             MakeHotspotVisible(hotspotPair.Key);
             UpdateHotspotCompletionPossibility(hotspotPair.Key);
         }

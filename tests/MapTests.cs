@@ -107,6 +107,16 @@ public class MapTests
     }
 
     [Fact]
+    public void MakeAllVisibleOpensEveryHotspotAndLeavesTheOpenOnesAsTheyAre()
+    {
+        var game = TestGame.Start();
+        Assert.True(HotspotController.singleton.IsHotspotVisible(HotspotId.GarageMergeGrid));
+
+        game.Execute("menu HotspotController \"Make ALL visible\"");
+        Assert.All(HotspotDefinitions.definitions.Keys, id => Assert.True(HotspotController.singleton.IsHotspotVisible(id)));
+    }
+
+    [Fact]
     public void AHotspotOpensOnlyOnceAllItsLockingParentsAreCompleted()
     {
         TestGame.Start();
