@@ -244,8 +244,8 @@ public class MergeItem
         statistics = new MergeItemStatistics(itemToJoin1.statistics, itemToJoin2.statistics);
 
         // If the result type and the inputs are activable, the better cycle data, the earliest due
-        // fill and the combined storage (capped at the new storageMax) carry over; otherwise a
-        // fresh cycle and fill timer start at timestamp.
+        // fill and the combined storage (which may exceed the new storageMax until it is used)
+        // carry over; otherwise a fresh cycle and fill timer start at timestamp.
         if (ItemDefinitions.Get(itemType).activationFeatures.activable)
         {
             if (ItemDefinitions.Get(itemToJoin1.itemType).activationFeatures.activable)
