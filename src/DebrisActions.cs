@@ -28,6 +28,13 @@ public static class DebrisActions
 
 	public static void DoAction(DebrisAction action, GameObject go, string spineEventName, string spineTrackName, string spineAnimationEndState)
 	{
+		// An item with no target does nothing, wherever it is played from; DebrisController's scan
+		// has logged it.
+		if (!go)
+		{
+			return;
+		}
+
 		switch (action)
 		{
 			case DebrisAction.RemoveFast:

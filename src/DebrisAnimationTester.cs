@@ -24,11 +24,7 @@ public class DebrisAnimationTester : MonoBehaviour
 
 	private void DoInverseFor(DebrisItem debrisItem)
 	{
-		// An item with no target is skipped, as the group coroutine skips it.
-		if (debrisItem.target)
-		{
-			DebrisActions.DoAction(DebrisActionHelper.inverses[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
-		}
+		DebrisActions.DoAction(DebrisActionHelper.inverses[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
 	}
 
 	public void PlayNormally()
@@ -42,10 +38,7 @@ public class DebrisAnimationTester : MonoBehaviour
 		{
 			DebrisItem debrisItem = debrisDefinition.debrisItems[i];
 
-			if (debrisItem.target)
-			{
-				DebrisActions.DoAction(DebrisActionHelper.instants[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
-			}
+			DebrisActions.DoAction(DebrisActionHelper.instants[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
 		}
 	}
 }

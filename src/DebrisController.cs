@@ -70,12 +70,7 @@ public class DebrisController : MonoBehaviour
 			{
 				foreach (DebrisItem debrisItem in debrisDefinition.debrisItems)
 				{
-					// An item with no target was logged in the scan and is skipped, as the group
-					// coroutine skips it.
-					if (debrisItem.target)
-					{
-						DebrisActions.DoAction(DebrisActionHelper.inverses[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
-					}
+					DebrisActions.DoAction(DebrisActionHelper.inverses[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
 				}
 			}
 		}
@@ -127,10 +122,7 @@ public class DebrisController : MonoBehaviour
 				{
 					// normalTransition is always false here, so the instant mapping is always
 					// used.
-					if (debrisItem.target)
-					{
-						DebrisActions.DoAction(normalTransition ? debrisItem.action : DebrisActionHelper.instants[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
-					}
+					DebrisActions.DoAction(normalTransition ? debrisItem.action : DebrisActionHelper.instants[debrisItem.action], debrisItem.target, debrisItem.spineEventName, debrisItem.spineTrackName, debrisItem.spineAnimationEndStateName);
 				}
 			}
 		}
