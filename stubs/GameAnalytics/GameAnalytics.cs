@@ -1,5 +1,5 @@
 // Stand-in for the GameAnalytics SDK (GameAnalyticsSDK): each call prints one line; nothing is sent.
-// Its enums (GAErrorSeverity and others) are declared in src/GameAnalyticsSDK/_Spine_UnityExport.cs.
+// Its enums (GAErrorSeverity and others) are declared in src/SharedTypes.cs.
 using System;
 using UnityEngine;
 
