@@ -64,7 +64,7 @@ public class NearRandomActivationPlacement : IActivationPlacement
         var twoSideCubeCount = step * 2;
         var stepStartIndex = (n + 1 - verticalPointsCount) % (step * 8);
         (int, int) result = (0, 0);
-        switch ((int)Math.Floor((double)(stepStartIndex / (step * 2))))
+        switch (stepStartIndex / twoSideCubeCount)
         {
             case 0:
                 result = (stepStartIndex - step, -step);

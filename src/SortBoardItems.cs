@@ -25,7 +25,7 @@ public static class SortBoardItems
 				var handler = slots[x, y];
 				if (handler != null)
 				{
-					if ((int)handler.GetBoardDrawOrder() == 0)
+					if (handler.GetBoardDrawOrder() == BoardDrawOrder.Normal)
 					{
 						handler.transform.SetAsLastSibling();
 					}

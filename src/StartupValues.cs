@@ -3,6 +3,6 @@
 /// </summary>
 public static class StartupValues
 {
-  public static readonly long coinsAtStart = (long)100;
-  public static readonly long diamondsAtStart = (long)20;
+  public static readonly long coinsAtStart = 100;
+  public static readonly long diamondsAtStart = 20;
 }

@@ -84,9 +84,9 @@ public class Statistics
   private string GetSeenItemsAsText()
   {
     var seenItemsAsText = new StringBuilder();
-    foreach (var itemType in System.Enum.GetValues(typeof(ItemType)))
+    foreach (ItemType itemType in System.Enum.GetValues(typeof(ItemType)))
     {
-      seenItemsAsText.AppendLine($"{itemType} - {HasSeen((ItemType)itemType)}");
+      seenItemsAsText.AppendLine($"{itemType} - {HasSeen(itemType)}");
     }
 
     return seenItemsAsText.ToString();

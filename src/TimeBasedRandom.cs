@@ -32,7 +32,7 @@ public static class TimeBasedRandom
   public static System.Random GetRandom(long timestamp)
   {
     // Map it to an int by keeping only the lower 31 bits of the timestamp.
-    long truncatedTimeStamp = (int)(timestamp & 0x7FFFFFFFL);
-    return new System.Random((int)truncatedTimeStamp);
+    int truncatedTimeStamp = (int)(timestamp & 0x7FFFFFFFL);
+    return new System.Random(truncatedTimeStamp);
   }
 }
