@@ -818,13 +818,11 @@ public static class LocMan
     public static string GetItemWithLevelText(ItemType itemType, int level)
     {
         string id = "Item_" + itemType.ToString().Split('_')[0] + level;
-        string id2 = 
-            "ItemLevel";
+        string levelId = "ItemLevel";
         // The result is the item name, then a space, then "Level {0}" filled with the level. For
         // example, "Item_GardenTools2" at level 2 gives "Spade Level 2". If the name key is
         // missing, the text starts with "NOT LOCALIZED!".
-        string itemWithLevelFormat = Get(id) + " " + string.Format(Get(id2), level);
-        return itemWithLevelFormat;
+        return Get(id) + " " + string.Format(Get(levelId), level);
     }
 
     public static string GetItemWithLevelTextInBubble(ItemType itemType, int level)
