@@ -16,9 +16,9 @@ public class AnimationTransition
     /// </summary>
     public enum MatchRatings
     {
-        No = -1, //fareState's onEvent does not match the given event
-        AllMatch = 2, //fareState's onEvent matches for all states (i.e. event: change skin, from: *, to: thisState)
-        ExactMatch = 1 //both fareState's onEvent and it's start state match
+        No = -1, //the transition's onEvent does not match the given event
+        AllMatch = 2, //the transition's onEvent matches for all states (i.e. event: change skin, from: *, to: thisState)
+        ExactMatch = 1 //both the transition's onEvent and its start state match
     };
 
     public string from;
