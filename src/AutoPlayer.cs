@@ -633,12 +633,11 @@ public class AutoPlayer : MonoBehaviour
 
 	private void CheckAndRemoveSinkItems(long currentTimestamp)
 	{
-		var sinkObj = sinks;
 		var current = TimeSpan.FromMilliseconds(currentTimestamp);
 		var start = TimeSpan.FromMilliseconds(SimulationStartTimestamp);
 		var diff = (current - start);
 		List<long> removalKeys = new List<long>();
-		foreach (var kvp in sinkObj)
+		foreach (var kvp in sinks)
 		{
 			// Keys are seconds of simulated time since the start; an entry stays until an item of
 			// that type is found and removed.
@@ -657,7 +656,7 @@ public class AutoPlayer : MonoBehaviour
 		{
 			// Removal happens after the loop because the dictionary cannot change while it is
 			// enumerated; only this run's copy of the shared table is changed.
-			sinkObj.Remove(key);
+			sinks.Remove(key);
 		}
 	}
 
